@@ -1,0 +1,33 @@
+using System;
+
+namespace CyreZo
+{
+	/// <summary>
+	/// The mode in which the rectangle should be curved at the corners
+	/// </summary>
+	[Flags]
+	public enum CornerCurveMode
+	{
+		/// <summary>
+		/// Each corner is one bit: TopLeft 1, TopRight 2, BottomLeft 4, BottomRight 8. The named
+		/// combinations are their sums, e.g. 5 = TopLeft | BottomLeft, and All = 15 is every bit
+		/// set.
+		/// </summary>
+		None = 0,
+		TopLeft = 1,
+		TopRight = 2,
+		TopLeft_TopRight = 3,
+		BottomLeft = 4,
+		TopLeft_BottomLeft = 5,
+		TopRight_BottomLeft = 6,
+		TopLeft_TopRight_BottomLeft = 7,
+		BottomRight = 8,
+		BottomRight_TopLeft = 9,
+		BottomRight_TopRight = 10,
+		BottomRight_TopLeft_TopRight = 11,
+		BottomRight_BottomLeft = 12,
+		BottomRight_TopLeft_BottomLeft = 13,
+		BottomRight_TopRight_BottomLeft = 14,
+		All = 15
+	}
+}
