@@ -59,8 +59,17 @@ namespace CyreZo
 			}
 		#endregion
 		#region Public Properties
+			/// <summary>
+			/// Drops the bars' tooltip labels, so that the next paint builds them again.
+			/// </summary>
 			public void ReInitialize()
 			{
+				if (bardraw != null)
+					foreach (BarDraw bd in bardraw)
+						if (bd != null)
+							bd.Dispose();
+				bardraw = null;
+				rectangles = null;
 			}
 
 			/// <summary>
@@ -261,8 +270,8 @@ namespace CyreZo
 				SetStyle(ControlStyles.ResizeRedraw, true) ;
 				// This draws onto whatever Graphics the caller passes in, not onto this label's
 				// own surface. The tooltip is what belongs to the label.
-				graphics.DrawRectangle(pen,x,y,width,hight);
 				graphics.FillRectangle(sb,x,y,width,hight);
+				graphics.DrawRectangle(pen,x,y,width,hight);
 				ttext = tooltip;
 				tp.SetToolTip(this,ttext);
 				Refresh();
@@ -271,8 +280,8 @@ namespace CyreZo
 			{
 				// The tooltip text is stored here but not handed to the ToolTip again, so the
 				// tooltip keeps the text it was given in the constructor.
-				graphics.DrawRectangle(pen,x,y,width,hight);
 				graphics.FillRectangle(sb,x,y,width,hight);
+				graphics.DrawRectangle(pen,x,y,width,hight);
 				ttext = tooltip;
 				Refresh();
 			} 

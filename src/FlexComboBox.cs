@@ -75,7 +75,7 @@ namespace CyreZo
         }
         /// <summary>
         /// Gets/Sets the way items are selected: SelectText = from text start to end
-        /// SelectItem = from the left border to right border
+        /// SelectRow = from the left border to right border
         /// </summary>
         public FlexListBoxSelMode ItemSelectionMode
         {
@@ -322,13 +322,13 @@ namespace CyreZo
         protected override void OnDrawItem(DrawItemEventArgs e)
         {
             base.OnDrawItem (e);
-            // In SelectItem mode the system background is drawn first. Otherwise the whole row
-            // starts out in the selection colour, and the branches below paint over it.
-            if(m_enSelMode == FlexListBoxSelMode.SelectItem)
+            // In SelectRow mode the system background is drawn first. Otherwise the whole row
+            // starts out in the default background, and the branches below paint over it.
+            if(m_enSelMode == FlexListBoxSelMode.SelectRow)
                 e.DrawBackground();
             else
             {
-                Brush brBG = new SolidBrush(m_clrSelBG);
+                Brush brBG = new SolidBrush(m_clrDefBG);
                 e.Graphics.FillRectangle(brBG, e.Bounds);
                 brBG.Dispose();
             }

@@ -126,9 +126,9 @@ namespace CyreZo
 		{
 			base.OnDrawItem(e);
 			
-			// In SelectBoth mode the system background is drawn first, and then the whole bounds
+			// In SelectRow mode the system background is drawn first, and then the whole bounds
 			// are filled below.
-			if (m_enSelMode == FlexListBoxSelMode.SelectBoth)
+			if (m_enSelMode == FlexListBoxSelMode.SelectRow)
 				e.DrawBackground();
 	
 			if (this.Items.Count > 0 && e.Index != -1)
