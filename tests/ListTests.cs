@@ -1,0 +1,65 @@
+using System.Drawing;
+using System.Windows.Forms;
+using CyreZo;
+using Xunit;
+
+namespace CyreZo.Tests
+{
+	public class ListTests
+	{
+		class ListProbe : FlexListBox
+		{
+			public void Draw(DrawItemEventArgs e) { OnDrawItem(e); }
+		}
+
+		class ComboProbe : FlexComboBox
+		{
+			public void Draw(DrawItemEventArgs e) { OnDrawItem(e); }
+		}
+
+		// Draws item 0 selected, with a 20 pixel image column, and returns the pixels in the image
+		// column and in the text area.
+		static Color[] DrawSelected(Control list, System.Action<DrawItemEventArgs> draw)
+		{
+			Bitmap bmp = new Bitmap(100, 20);
+			using (Graphics g = Graphics.FromImage(bmp))
+				draw(new DrawItemEventArgs(g, list.Font, new Rectangle(0, 0, 100, 20), 0, DrawItemState.Selected));
+			return new Color[] { bmp.GetPixel(5, 10), bmp.GetPixel(60, 10) };
+		}
+
+		[Theory]
+		[InlineData(FlexListBoxSelMode.SelectRow, true)]
+		[InlineData(FlexListBoxSelMode.SelectText, false)]
+		public void ListBoxSelectionModes(FlexListBoxSelMode mode, bool wholeRow)
+		{
+			ListProbe list = new ListProbe { ImageWidth = 20, ItemSelectionMode = mode };
+			list.Items.Add(new FlexListItem("", "", null));
+			Color[] px = DrawSelected(list, list.Draw);
+			Assert.Equal(Color.Cyan.ToArgb(), px[1].ToArgb());
+			Assert.Equal(wholeRow, px[0].ToArgb() == Color.Cyan.ToArgb());
+		}
+
+		[Theory]
+		[InlineData(FlexListBoxSelMode.SelectRow, true)]
+		[InlineData(FlexListBoxSelMode.SelectText, false)]
+		public void ComboBoxSelectionModes(FlexListBoxSelMode mode, bool wholeRow)
+		{
+			ComboProbe combo = new ComboProbe { ImageWidth = 20, ItemSelectionMode = mode };
+			combo.Items.Add(new FlexListItem("", "", null));
+			Color[] px = DrawSelected(combo, combo.Draw);
+			Assert.Equal(Color.Cyan.ToArgb(), px[1].ToArgb());
+			Assert.Equal(wholeRow, px[0].ToArgb() == Color.Cyan.ToArgb());
+		}
+
+		[Fact]
+		public void AdvanceDataGridHoldsRows()
+		{
+			ZMAdvanceDataGrid grid = new ZMAdvanceDataGrid { AllowUserToAddRows = false };
+			grid.Columns.Add("name", "Name");
+			grid.Rows.Add("first");
+			grid.Rows.Add("second");
+			Assert.Equal(2, grid.Rows.Count);
+			Assert.Equal("second", grid.Rows[1].Cells[0].Value);
+		}
+	}
+}
