@@ -62,7 +62,7 @@ namespace CyreZo
 		/// Sets the size of the default array. After a load, the length follows the number of
 		/// "Color" elements in the file.
 		/// </summary>
-		private const int INT_SUPPORTED_COLORTYPES = 32;
+		private const int INT_SUPPORTED_COLORTYPES = 34;
 		[XmlElement( "Color" )]
 		public PersistSafariColor[] m_sclrArrColors;
 
@@ -103,7 +103,9 @@ namespace CyreZo
 			m_sclrArrColors[28] = new PersistSafariColor( "ForeComboBoxSelected" );
 			m_sclrArrColors[29] = new PersistSafariColor( "FillHexagonBar" );
             m_sclrArrColors[30] = new PersistSafariColor("MainBackground");
-            m_sclrArrColors[30] = new PersistSafariColor("PanelBackground");
+            m_sclrArrColors[31] = new PersistSafariColor("PanelBackground");
+            m_sclrArrColors[32] = new PersistSafariColor("NewPanelBackground");
+            m_sclrArrColors[33] = new PersistSafariColor("PanelHeader");
 		}
 
 		/// <summary>
@@ -119,8 +121,8 @@ namespace CyreZo
 		#region Serialize/Deserialize
 
 		/// <summary>
-		/// Loads "Colors.xml" from strPath. A missing file or a bad value throws, and in that case
-		/// the reader is not closed.
+		/// Loads "Colors.xml" from strPath. A missing file or a bad value throws; the reader is
+		/// closed either way, so the fallback can write the file back.
 		/// </summary>
 		internal static SafariColors deserializeObject(string strPath)
 		{
@@ -128,8 +130,15 @@ namespace CyreZo
 			// With no resolver, external DTDs and entities are not fetched.
 			txtReader.XmlResolver = null;
 			System.Xml.Serialization.XmlSerializer ser = new System.Xml.Serialization.XmlSerializer(typeof(SafariColors));
-			SafariColors objSS = (SafariColors)ser.Deserialize(txtReader);
-			txtReader.Close();
+			SafariColors objSS;
+			try
+			{
+				objSS = (SafariColors)ser.Deserialize(txtReader);
+			}
+			finally
+			{
+				txtReader.Close();
+			}
 
 			return objSS;
 		}

@@ -70,7 +70,7 @@ namespace CyreZo
 
 		/// <summary>
 		/// Reads "Fonts.xml" from strPath. It throws if the file is missing or does not match the
-		/// schema, and the reader is only closed when deserialization succeeds.
+		/// schema; the reader is closed either way, so the fallback can write the file back.
 		/// </summary>
 		internal static SafariFonts deserializeObject(string strPath)
 		{
@@ -78,8 +78,15 @@ namespace CyreZo
 			// With no resolver, external DTDs and entities in the file are not fetched.
 			txtReader.XmlResolver = null;
 			System.Xml.Serialization.XmlSerializer ser = new System.Xml.Serialization.XmlSerializer(typeof(SafariFonts));
-			SafariFonts objSS = (SafariFonts)ser.Deserialize(txtReader);
-			txtReader.Close();
+			SafariFonts objSS;
+			try
+			{
+				objSS = (SafariFonts)ser.Deserialize(txtReader);
+			}
+			finally
+			{
+				txtReader.Close();
+			}
 
 			return objSS;
 		}

@@ -174,7 +174,8 @@ namespace CyreZo
 
         /// <summary>
         /// Reads "Images.xml" from strPath. Each Src is returned exactly as stored; nothing here
-        /// checks that the file it names exists. On failure this throws and the reader stays open.
+        /// checks that the file it names exists. On failure this throws; the reader is closed either
+        /// way.
         /// </summary>
         internal static SafariImages deserializeObject(string strPath)
 		{
@@ -182,8 +183,15 @@ namespace CyreZo
 			// With no resolver, external DTDs and entities are not fetched.
 			txtReader.XmlResolver = null;
 			System.Xml.Serialization.XmlSerializer ser = new System.Xml.Serialization.XmlSerializer(typeof(SafariImages));
-			SafariImages objSS = (SafariImages)ser.Deserialize(txtReader);
-			txtReader.Close();
+			SafariImages objSS;
+			try
+			{
+				objSS = (SafariImages)ser.Deserialize(txtReader);
+			}
+			finally
+			{
+				txtReader.Close();
+			}
 
 			return objSS;
 		}

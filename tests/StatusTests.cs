@@ -1,0 +1,68 @@
+using System;
+using System.Drawing;
+using System.Threading;
+using System.Windows.Forms;
+using CyreZo;
+using Xunit;
+
+namespace CyreZo.Tests
+{
+	public class StatusTests
+	{
+		static Label LabelOf(Control control)
+		{
+			foreach (Control c in control.Controls)
+				if (c is Label)
+					return (Label)c;
+			throw new InvalidOperationException("no label");
+		}
+
+		[Fact]
+		public void StatusChangeSwapsTheLabelImage()
+		{
+			ZMStatus status = new ZMStatus();
+			Bitmap connected = new Bitmap(4, 4), ready = new Bitmap(4, 4);
+			status.ImgConnect = connected;
+			status.ImgReady = ready;
+			status.OnStatusChange(ZMStatusType.Connected);
+			Assert.Same(connected, LabelOf(status).Image);
+			status.OnStatusChange(ZMStatusType.Disconnected);
+			Assert.Same(connected, LabelOf(status).Image);
+			status.OnStatusChange(ZMStatusType.Ready);
+			Assert.Same(ready, LabelOf(status).Image);
+			Assert.Equal(ZMStatusType.Ready, status.Status);
+		}
+
+		[Fact]
+		public void CtrlStatusShowsItsImage()
+		{
+			ctrlStatus status = new ctrlStatus();
+			Bitmap online = new Bitmap(4, 4);
+			status.ImagePath = online;
+			status.showOnline();
+			Assert.Same(online, LabelOf(status).Image);
+		}
+
+		[Fact]
+		public void ConnectingGrowsDotsOnTheTimerAndPutsTheCaptionBack()
+		{
+			Form form = new Form();
+			ctrlConnecting connecting = new ctrlConnecting { lblCaption = "Connecting", NoOfDots = 3, LabelBackImage = new Bitmap(90, 20) };
+			form.Controls.Add(connecting);
+			form.Show();
+			connecting.EnableTimer();
+			Assert.Equal(new Size(90, 20), connecting.Size);
+			Label label = LabelOf(connecting);
+			DateTime until = DateTime.Now.AddSeconds(3);
+			while (label.Text == "Connecting" && DateTime.Now < until)
+			{
+				Application.DoEvents();
+				Thread.Sleep(20);
+			}
+			Assert.Equal("Connecting.", label.Text);
+			connecting.DisposeTimer();
+			Assert.Equal("Connecting", label.Text);
+			form.Close();
+		}
+	}
+}
