@@ -246,6 +246,11 @@ namespace CyreZo
 
 		public event RoundFormStateChangedHandler WindowStateChanged;
 
+		public RoundForm()
+		{
+			InitializeComponent();
+		}
+
 		private void setFormRegion()
 		{
 			Graphics gph = this.CreateGraphics();
@@ -294,9 +299,8 @@ namespace CyreZo
 			float	fltLeft;
 			float	fltPriorWidth = FLT_CTRLBUTTON_WIDTH;
 
-			// The grip sits 20 px in from the right and 30 px up from the bottom, taken from the
-			// form's Left and Top.
-			pctbxResize.Location = new Point(this.Left+this.Width-20, this.Top+this.Height-30);
+			// The grip sits 20 px in from the right and 30 px up from the bottom, inside the form.
+			pctbxResize.Location = new Point(this.Width-20, this.Height-30);
 
 			if (m_imgMin != null)
 				fltWidth = m_imgMin.Width;
@@ -307,15 +311,17 @@ namespace CyreZo
 			// out from the right, and an MDI container adds 2 px more inset.
 			if (m_blnMin)
 			{
-				fltLeft = this.Bounds.Left + 3 + fltPriorWidth + FLT_CTRLBUTTON_MARGIN;
+				fltLeft = 3 + fltPriorWidth + FLT_CTRLBUTTON_MARGIN;
 			}
 			else
 			{
 				if (this.IsMdiContainer)
-					fltLeft = this.Bounds.Left + this.Width - fltWidth - 5 - 3 - fltPriorWidth - FLT_CTRLBUTTON_MARGIN;
+					fltLeft = this.Width - fltWidth - 5 - 3 - fltPriorWidth - FLT_CTRLBUTTON_MARGIN;
 				else
-					fltLeft = this.Bounds.Left + this.Width - fltWidth - 3 -3 - fltPriorWidth - FLT_CTRLBUTTON_MARGIN;
+					fltLeft = this.Width - fltWidth - 3 -3 - fltPriorWidth - FLT_CTRLBUTTON_MARGIN;
 			}
+			lblMin.Left = (int)fltLeft;
+			lblMin.Width = (int)fltWidth;
 			
 			fltPriorWidth = fltWidth;
 
@@ -326,15 +332,17 @@ namespace CyreZo
 
 			if (m_blnMin)
 			{
-				fltLeft = this.Bounds.Left + 3 + FLT_CTRLBUTTON_MARGIN;
+				fltLeft = 3 + FLT_CTRLBUTTON_MARGIN;
 			}
 			else
 			{
 				if (this.IsMdiContainer)
-					fltLeft = this.Bounds.Left + this.Width - fltWidth -5 -3 - fltPriorWidth*2 - FLT_CTRLBUTTON_MARGIN*2;
+					fltLeft = this.Width - fltWidth -5 -3 - fltPriorWidth*2 - FLT_CTRLBUTTON_MARGIN*2;
 				else
-					fltLeft = this.Bounds.Left + this.Width - fltWidth -3 -3 - fltPriorWidth*2 - FLT_CTRLBUTTON_MARGIN*2;
+					fltLeft = this.Width - fltWidth -3 -3 - fltPriorWidth*2 - FLT_CTRLBUTTON_MARGIN*2;
 			}
+			lblMax.Left = (int)fltLeft;
+			lblMax.Width = (int)fltWidth;
 
 			fltPriorWidth = fltWidth;
 
@@ -345,16 +353,18 @@ namespace CyreZo
 
 			if (m_blnMin)
 			{
-				fltLeft = this.Bounds.Left + 3;
+				fltLeft = 3;
 			}
 			else
 			{
-				// For a form 300 wide with an 18 px close image and no MDI, this gives Left + 276.
+				// For a form 300 wide with an 18 px close image and no MDI, this gives 276.
 				if (this.IsMdiContainer)
-					fltLeft = this.Bounds.Left + this.Width - fltWidth -5 -3;
+					fltLeft = this.Width - fltWidth -5 -3;
 				else
-					fltLeft = this.Bounds.Left + this.Width - fltWidth -3 -3;
+					fltLeft = this.Width - fltWidth -3 -3;
 			}
+			lblClose.Left = (int)fltLeft;
+			lblClose.Width = (int)fltWidth;
 		}
 
 		private void paintFormRegion(PaintEventArgs e)
@@ -481,6 +491,10 @@ namespace CyreZo
 			this.AutoScaleBaseSize = new System.Drawing.Size(5, 13);
 			this.ClientSize = new System.Drawing.Size(292, 273);
 			this.FormBorderStyle = System.Windows.Forms.FormBorderStyle.FixedSingle;
+			this.Controls.Add(this.pctbxResize);
+			this.Controls.Add(this.lblClose);
+			this.Controls.Add(this.lblMax);
+			this.Controls.Add(this.lblMin);
 			this.Name = "RoundForm";
 			this.ResumeLayout(false);
 
@@ -504,6 +518,9 @@ namespace CyreZo
 		protected override void OnLoad(EventArgs e)
 		{
 			base.OnLoad (e);
+			// Loading may scale the form and then its children, so the buttons and the grip are
+			// placed again at the scaled size.
+			setControlButtons();
 			// Modal dialogs show no minimize or collapse button. The close button is hidden only
 			// when DialogWithoutClose is set before the form loads.
 			if (Modal)
