@@ -40,7 +40,7 @@ namespace CyreZo
 		private int ActualHeight;
 		private int ActualWidth;
 		public ZMNotificatioWindow.ClockStates ClockState;
-		private static readonly ZMNotificatioWindow instance; 
+		private static ZMNotificatioWindow instance; 
 		private bool blnIsStatus;
 
 		protected System.Drawing.Rectangle rClose;
@@ -164,7 +164,12 @@ namespace CyreZo
 
         public static ZMNotificatioWindow Instance
         {
-            get { return instance;}
+            get
+            {
+                if (instance == null)
+                    instance = new ZMNotificatioWindow();
+                return instance;
+            }
         }
 
 		public bool HasDrawn 
@@ -181,6 +186,7 @@ namespace CyreZo
 		/// </summary>
 		public ZMNotificatioWindow()
 		{
+			InitializeComponent();
 			this.SetStyle (ControlStyles.Selectable,true);	
 			this.SetStyle (ControlStyles.UserPaint,true);	
 			this.SetStyle (ControlStyles.AllPaintingInWmPaint,true);	
@@ -210,6 +216,7 @@ namespace CyreZo
 		/// </summary>
 		public ZMNotificatioWindow(bool blnStatus)
 		{
+			InitializeComponent();
 			this.SetStyle (ControlStyles.UserPaint, true);
 			this.SetStyle (ControlStyles.AllPaintingInWmPaint, true);
 			this.SetStyle (ControlStyles.DoubleBuffer, true);
@@ -242,6 +249,32 @@ namespace CyreZo
 		}
 
 		/// <summary>
+		/// Message mode: shows the title and the body over NotificationImage. On a status-mode
+		/// window only the body is shown. Returns once the window has slid back down.
+		/// </summary>
+		public void ShowNotificationWindow(string title, string text, int displayTime)
+		{
+			this.titleCaption = title;
+			this.bodyText = text;
+			this.isDisplayingStatus = false;
+			showWindow(displayTime);
+		}
+
+		/// <summary>
+		/// Status mode: shows the internet and VPN names, each with its duration, under their
+		/// captions. Returns once the window has slid back down.
+		/// </summary>
+		public void ShowStatusWindow(string transportName, string transportDuration, string vpnName, string vpnDuration, int displayTime)
+		{
+			this.transportName = transportName;
+			this.transportDuration = transportDuration;
+			this.IntelVpnName = vpnName;
+			this.IntelVpnDuration = vpnDuration;
+			this.isDisplayingStatus = true;
+			showWindow(displayTime);
+		}
+
+		/// <summary>
 		/// Hides rather than closes, so the window can be shown again.
 		/// </summary>
 		public void HideNotificationWindow()
@@ -251,6 +284,11 @@ namespace CyreZo
 		#endregion
 
 		#region Overriden Functions
+
+		protected override bool ShowWithoutActivation
+		{
+			get { return true; }
+		}
 
 		protected override void OnPaint ( PaintEventArgs e )
 		{
@@ -537,11 +575,47 @@ namespace CyreZo
 		}
 
 		/// <summary>
-		/// Slides down 2 pixels per step while shrinking, then hides the window.
+		/// Lays the texts out inside NotificationImage, puts the window with no height at the
+		/// bottom right of the primary screen's working area, shows it without taking the focus
+		/// and runs the slide-up, hold and slide-down cycle. A displayTime of 0 keeps the default.
+		/// </summary>
+		void showWindow(int displayTime)
+		{
+			this.notificationDisplayTime = displayTime;
+			this.ActualWidth = NotificationImage.Width;
+			this.ActualHeight = NotificationImage.Height;
+			this.TitleFont = new Font(this.Font, FontStyle.Bold);
+			this.StringFormat = new StringFormat();
+			this.rScreen = Screen.PrimaryScreen.WorkingArea;
+
+			Rectangle rRow = new Rectangle(8, 8, this.ActualWidth - 16, this.TitleFont.Height);
+			if (this.isDisplayingStatus)
+			{
+				this.rCaptionTransport = rRow;
+				this.rTitle = new Rectangle(8, rRow.Bottom, rRow.Width, this.Font.Height * 2);
+				this.rCaptionVPN = new Rectangle(8, this.rTitle.Bottom + 4, rRow.Width, rRow.Height);
+				this.rText = new Rectangle(8, this.rCaptionVPN.Bottom, rRow.Width, this.Font.Height * 2);
+			}
+			else
+			{
+				this.rTitle = rRow;
+				this.rText = new Rectangle(8, rRow.Bottom + 4, rRow.Width, this.ActualHeight - rRow.Bottom - 12);
+			}
+
+			this.SetBounds(this.rScreen.Right - this.ActualWidth, this.rScreen.Bottom, this.ActualWidth, 0);
+			this.Show();
+			this.IsNotificationShown = true;
+			this.ClockState = ClockStates.Opening;
+			viewTimer();
+		}
+
+		/// <summary>
+		/// Slides down 2 pixels per step while shrinking until the top reaches the bottom of the
+		/// screen, then hides the window.
 		/// </summary>
 		void closeScreen()
 		{
-			for (;this.Top !=738 ;this.Height -= 2)
+			for (;this.Top < this.rScreen.Bottom ;this.Height -= 2)
 			{
 				this.Top += 2;
 			}
