@@ -247,6 +247,17 @@ namespace CyreZo {
 			pevent.Graphics.DrawPath(penBorder, headerPath);
 			penBorder.Dispose();
 
+			// The caption sits inside the header: the text in its colour and font, or the image.
+			RectangleF rctfCaption = headerPath.GetBounds();
+			if(captionProperty==MDIClientCaptionProperty.CaptionisText) {
+				SolidBrush brCaption = new SolidBrush(CaptionTextColor);
+				StringFormat sfCaption = new StringFormat();
+				sfCaption.LineAlignment = StringAlignment.Center;
+				pevent.Graphics.DrawString(CaptionText, ClientCaptionFont, brCaption, rctfCaption, sfCaption);
+				brCaption.Dispose();
+			} else if(CaptionImage != null)
+				pevent.Graphics.DrawImage(CaptionImage, rctfCaption.X + BorderWidth, rctfCaption.Y + (rctfCaption.Height - CaptionImage.Height) / 2, CaptionImage.Width, CaptionImage.Height);
+
 			headerPath.Dispose();
 
 			pevent.Graphics.FillPath(new LinearGradientBrush(rectFill, ClientRegionColor, ClientRegionColor, LinearGradientMode.Vertical), GetBodyPath());

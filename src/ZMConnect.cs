@@ -199,7 +199,16 @@ namespace CyreZo
 			base.OnKeyDown (e);
 			// Enter acts as a click.
 			if (e.KeyCode == Keys.Enter)
-				base.OnClick (EventArgs.Empty );			
+				OnClick (EventArgs.Empty );			
+		}
+
+		/// <summary>
+		/// A click also raises ConnectClickHandler.
+		/// </summary>
+		protected override void OnClick(EventArgs e)
+		{
+			base.OnClick (e);
+			OnConnectClick ();
 		}
 
 		protected override void OnMouseDown(MouseEventArgs e)

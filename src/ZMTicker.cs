@@ -450,6 +450,7 @@ namespace CyreZo
 			this.imgInfoButton.ShowFocusRect = false;
 			this.imgInfoButton.TabIndex = 0;
 			this.Controls.Add(this.lblMessage);
+			this.Controls.Add(this.imgInfoButton);
 			this.Size = new System.Drawing.Size(312, 150);
 			this.ResumeLayout(false);
 		}

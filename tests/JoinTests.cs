@@ -1,0 +1,103 @@
+using System;
+using System.Drawing;
+using System.Reflection;
+using System.Threading;
+using System.Windows.Forms;
+using CyreZo;
+using Xunit;
+
+namespace CyreZo.Tests
+{
+	public class JoinTests
+	{
+		internal static Bitmap Solid(Color color, int width, int height)
+		{
+			Bitmap bmp = new Bitmap(width, height);
+			using (Graphics g = Graphics.FromImage(bmp))
+				g.Clear(color);
+			return bmp;
+		}
+
+		internal static void Raise(Control control, string method, EventArgs e)
+		{
+			typeof(Control).GetMethod(method, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(control, new object[] { e });
+		}
+
+		internal static int Count(Bitmap bmp, Rectangle rect, Func<Color, bool> match)
+		{
+			int count = 0;
+			for (int x = rect.Left; x < rect.Right; x++)
+				for (int y = rect.Top; y < rect.Bottom; y++)
+					if (match(bmp.GetPixel(x, y)))
+						count++;
+			return count;
+		}
+
+		[Fact]
+		public void ConnectClickReachesSubscribers()
+		{
+			ZMConnect connect = new ZMConnect();
+			CountdownEvent heard = new CountdownEvent(2);
+			connect.ConnectClickHandler += () => heard.Signal();
+			Raise(connect, "OnClick", EventArgs.Empty);
+			Raise(connect, "OnKeyDown", new KeyEventArgs(Keys.Enter));
+			Assert.True(heard.Wait(5000));
+		}
+
+		class MdiProbe : MDIClientForm
+		{
+			public Bitmap Draw()
+			{
+				Bitmap bmp = new Bitmap(Width, Height);
+				using (Graphics g = Graphics.FromImage(bmp))
+					OnPaintBackground(new PaintEventArgs(g, ClientRectangle));
+				return bmp;
+			}
+		}
+
+		[Fact]
+		public void MdiCaptionIsPaintedInTheHeader()
+		{
+			MdiProbe form = new MdiProbe { Width = 200, Height = 120, MdiClientFormShape = MDIClientFormShape.Rectangle,
+				CaptionBackgroundColor = Color.Navy, CaptionText = "WWWW", CaptionTextColor = Color.Red };
+			Rectangle header = new Rectangle(7, 7, 186, 30);
+			Func<Color, bool> reddish = c => c.R > 128;
+			Assert.True(Count(form.Draw(), header, reddish) > 20);
+			form.MdiCaptionProperty = MDIClientCaptionProperty.CaptionisImage;
+			form.CaptionImage = Solid(Color.Lime, 10, 10);
+			Bitmap bmp = form.Draw();
+			Assert.Equal(0, Count(bmp, header, reddish));
+			Assert.Equal(100, Count(bmp, header, c => c.ToArgb() == Color.Lime.ToArgb()));
+		}
+
+		[Fact]
+		public void MdiChildTakesItsHandlersRectangle()
+		{
+			Form parent = new Form { IsMdiContainer = true, Size = new Size(600, 400) };
+			MDIClientForm child = new MDIClientForm { MdiParent = parent };
+			child.GetDimensions += delegate(out Rectangle rect) { rect = new Rectangle(10, 20, parent.Width / 2, parent.Height / 2); };
+			parent.Show();
+			child.Show();
+			parent.Size = new Size(500, 300);
+			Assert.Equal(new Rectangle(9, 19, 243, 143), child.Bounds);
+			parent.Close();
+		}
+
+		[Fact]
+		public void TickerShowsItsInfoButton()
+		{
+			ZMTicker ticker = new ZMTicker { Title = "News" };
+			ticker.ButtonImageOff = Solid(Color.Blue, 8, 8);
+			ticker.ButtonImageOn = Solid(Color.Red, 8, 8);
+			ImgButton button = null;
+			foreach (Control c in ticker.Controls)
+				if (c is ImgButton)
+					button = (ImgButton)c;
+			Assert.NotNull(button);
+			Raise(button, "OnMouseEnter", EventArgs.Empty);
+			Bitmap bmp = new Bitmap(button.Width, button.Height);
+			button.DrawToBitmap(bmp, new Rectangle(0, 0, bmp.Width, bmp.Height));
+			Assert.Equal(Color.Red.ToArgb(), bmp.GetPixel(bmp.Width / 2, bmp.Height / 2).ToArgb());
+		}
+	}
+}
