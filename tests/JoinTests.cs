@@ -10,37 +10,14 @@ namespace CyreZo.Tests
 {
 	public class JoinTests
 	{
-		internal static Bitmap Solid(Color color, int width, int height)
-		{
-			Bitmap bmp = new Bitmap(width, height);
-			using (Graphics g = Graphics.FromImage(bmp))
-				g.Clear(color);
-			return bmp;
-		}
-
-		internal static void Raise(Control control, string method, EventArgs e)
-		{
-			typeof(Control).GetMethod(method, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(control, new object[] { e });
-		}
-
-		internal static int Count(Bitmap bmp, Rectangle rect, Func<Color, bool> match)
-		{
-			int count = 0;
-			for (int x = rect.Left; x < rect.Right; x++)
-				for (int y = rect.Top; y < rect.Bottom; y++)
-					if (match(bmp.GetPixel(x, y)))
-						count++;
-			return count;
-		}
-
 		[Fact]
 		public void ConnectClickReachesSubscribers()
 		{
 			ZMConnect connect = new ZMConnect();
 			CountdownEvent heard = new CountdownEvent(2);
 			connect.ConnectClickHandler += () => heard.Signal();
-			Raise(connect, "OnClick", EventArgs.Empty);
-			Raise(connect, "OnKeyDown", new KeyEventArgs(Keys.Enter));
+			Ui.Raise(connect, "OnClick", EventArgs.Empty);
+			Ui.Raise(connect, "OnKeyDown", new KeyEventArgs(Keys.Enter));
 			Assert.True(heard.Wait(5000));
 		}
 
@@ -62,12 +39,12 @@ namespace CyreZo.Tests
 				CaptionBackgroundColor = Color.Navy, CaptionText = "WWWW", CaptionTextColor = Color.Red };
 			Rectangle header = new Rectangle(7, 7, 186, 30);
 			Func<Color, bool> reddish = c => c.R > 128;
-			Assert.True(Count(form.Draw(), header, reddish) > 20);
+			Assert.True(Ui.Count(form.Draw(), header, reddish) > 20);
 			form.MdiCaptionProperty = MDIClientCaptionProperty.CaptionisImage;
-			form.CaptionImage = Solid(Color.Lime, 10, 10);
+			form.CaptionImage = Ui.Solid(Color.Lime, 10, 10);
 			Bitmap bmp = form.Draw();
-			Assert.Equal(0, Count(bmp, header, reddish));
-			Assert.Equal(100, Count(bmp, header, c => c.ToArgb() == Color.Lime.ToArgb()));
+			Assert.Equal(0, Ui.Count(bmp, header, reddish));
+			Assert.Equal(100, Ui.Count(bmp, header, Ui.Is(Color.Lime)));
 		}
 
 		[Fact]
@@ -87,16 +64,12 @@ namespace CyreZo.Tests
 		public void TickerShowsItsInfoButton()
 		{
 			ZMTicker ticker = new ZMTicker { Title = "News" };
-			ticker.ButtonImageOff = Solid(Color.Blue, 8, 8);
-			ticker.ButtonImageOn = Solid(Color.Red, 8, 8);
-			ImgButton button = null;
-			foreach (Control c in ticker.Controls)
-				if (c is ImgButton)
-					button = (ImgButton)c;
+			ticker.ButtonImageOff = Ui.Solid(Color.Blue, 8, 8);
+			ticker.ButtonImageOn = Ui.Solid(Color.Red, 8, 8);
+			ImgButton button = Ui.Child<ImgButton>(ticker);
 			Assert.NotNull(button);
-			Raise(button, "OnMouseEnter", EventArgs.Empty);
-			Bitmap bmp = new Bitmap(button.Width, button.Height);
-			button.DrawToBitmap(bmp, new Rectangle(0, 0, bmp.Width, bmp.Height));
+			Ui.Raise(button, "OnMouseEnter", EventArgs.Empty);
+			Bitmap bmp = Ui.Draw(button);
 			Assert.Equal(Color.Red.ToArgb(), bmp.GetPixel(bmp.Width / 2, bmp.Height / 2).ToArgb());
 		}
 	}

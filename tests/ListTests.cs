@@ -1,3 +1,4 @@
+using System;
 using System.Drawing;
 using System.Windows.Forms;
 using CyreZo;
@@ -49,6 +50,16 @@ namespace CyreZo.Tests
 			Color[] px = DrawSelected(combo, combo.Draw);
 			Assert.Equal(Color.Cyan.ToArgb(), px[1].ToArgb());
 			Assert.Equal(wholeRow, px[0].ToArgb() == Color.Cyan.ToArgb());
+		}
+
+		[Fact]
+		public void ListItemShowsTheDelegatesTextOrItsOwn()
+		{
+			FlexListItem item = new FlexListItem("own", "7", null);
+			item.DisplayItemMethod = i => "value " + i.ItemValue;
+			Assert.Equal("value 7", item.ToString());
+			item.DisplayItemMethod = i => { throw new InvalidOperationException(); };
+			Assert.Equal("own", item.ToString());
 		}
 
 		[Fact]

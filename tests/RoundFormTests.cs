@@ -10,20 +10,12 @@ namespace CyreZo.Tests
 {
 	public class RoundFormTests
 	{
-		static Bitmap Solid(Color color, int width, int height)
-		{
-			Bitmap bmp = new Bitmap(width, height);
-			using (Graphics g = Graphics.FromImage(bmp))
-				g.Clear(color);
-			return bmp;
-		}
-
 		static RoundForm Skinned()
 		{
 			SkinResources skin = TestSkin.Skin;
 			RoundForm form = new RoundForm
 			{
-				ImageMinimizeButtonOff = Solid(Color.Blue, 18, 18), ImageMinimizeButtonOn = Solid(Color.Red, 18, 18),
+				ImageMinimizeButtonOff = Ui.Solid(Color.Blue, 18, 18), ImageMinimizeButtonOn = Ui.Solid(Color.Red, 18, 18),
 				ImageMaximizeButtonOff = skin.IMAGES_MAXIMIZED_OFF1, ImageMaximizeButtonOn = skin.IMAGES_MAXIMIZED_ON1,
 				ImageMaximizeButtonOffMinimized = skin.IMAGES_MAXIMIZED_OFF2, ImageMaximizeButtonOnMinimized = skin.IMAGES_MAXIMIZED_ON2,
 				ImageCloseButtonOff = skin.IMAGES_CLOSEOFF, ImageCloseButtonOn = skin.IMAGES_CLOSEON,
@@ -33,20 +25,9 @@ namespace CyreZo.Tests
 			return form;
 		}
 
-		static Control Child(Control parent, string name)
-		{
-			return parent.Controls[name];
-		}
-
-		static void Raise(Control control, string method, EventArgs e)
-		{
-			typeof(Control).GetMethod(method, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(control, new object[] { e });
-		}
-
 		static Color Pixel(Control control)
 		{
-			Bitmap bmp = new Bitmap(control.Width, control.Height);
-			control.DrawToBitmap(bmp, new Rectangle(0, 0, control.Width, control.Height));
+			Bitmap bmp = Ui.Draw(control);
 			return bmp.GetPixel(control.Width / 2, control.Height / 2);
 		}
 
@@ -57,11 +38,11 @@ namespace CyreZo.Tests
 			List<RoundFormState> states = new List<RoundFormState>();
 			form.WindowStateChanged += states.Add;
 			form.Show();
-			Control min = Child(form, "lblMin"), max = Child(form, "lblMax"), close = Child(form, "lblClose");
+			Control min = form.Controls["lblMin"], max = form.Controls["lblMax"], close = form.Controls["lblClose"];
 			Assert.Equal(form.Width - 6, close.Right);
 			Assert.True(min.Right <= close.Left && max.Right <= min.Left && max.Left > form.Width / 2);
 
-			Raise(max, "OnClick", EventArgs.Empty);
+			Ui.Raise(max, "OnClick", EventArgs.Empty);
 			Assert.Equal(40, form.Height);
 			Assert.Equal(RoundFormState.SemiMinimized, form.StateOfForm);
 			Assert.True(close.Left < min.Left);
@@ -69,11 +50,11 @@ namespace CyreZo.Tests
 			Assert.Equal(250, form.Height);
 			Assert.Equal(new[] { RoundFormState.SemiMinimized, RoundFormState.Normal }, states.ToArray());
 
-			Raise(min, "OnClick", EventArgs.Empty);
+			Ui.Raise(min, "OnClick", EventArgs.Empty);
 			Assert.Equal(RoundFormState.Minimized, states[2]);
 			bool closed = false;
 			form.FormClosed += delegate { closed = true; };
-			Raise(close, "OnClick", EventArgs.Empty);
+			Ui.Raise(close, "OnClick", EventArgs.Empty);
 			Assert.True(closed);
 		}
 
@@ -82,11 +63,11 @@ namespace CyreZo.Tests
 		{
 			RoundForm form = Skinned();
 			form.Show();
-			Control min = Child(form, "lblMin");
+			Control min = form.Controls["lblMin"];
 			Assert.Equal(Color.Blue.ToArgb(), Pixel(min).ToArgb());
-			Raise(min, "OnMouseEnter", EventArgs.Empty);
+			Ui.Raise(min, "OnMouseEnter", EventArgs.Empty);
 			Assert.Equal(Color.Red.ToArgb(), Pixel(min).ToArgb());
-			Raise(min, "OnMouseLeave", EventArgs.Empty);
+			Ui.Raise(min, "OnMouseLeave", EventArgs.Empty);
 			Assert.Equal(Color.Blue.ToArgb(), Pixel(min).ToArgb());
 			form.Close();
 		}
@@ -101,7 +82,7 @@ namespace CyreZo.Tests
 			bool[] visible = null;
 			form.Shown += delegate
 			{
-				visible = new[] { Child(form, "lblMin").Visible, Child(form, "lblMax").Visible, Child(form, "lblClose").Visible };
+				visible = new[] { form.Controls["lblMin"].Visible, form.Controls["lblMax"].Visible, form.Controls["lblClose"].Visible };
 				form.Close();
 			};
 			form.ShowDialog();
@@ -112,17 +93,17 @@ namespace CyreZo.Tests
 		public void GripResizesToNoLessThanTheMinimum()
 		{
 			RoundForm form = Skinned();
-			form.ImageResize = Solid(Color.Gray, 20, 20);
+			form.ImageResize = Ui.Solid(Color.Gray, 20, 20);
 			form.Show();
-			Control grip = Child(form, "pctbxResize");
+			Control grip = form.Controls["pctbxResize"];
 			Assert.True(grip.Visible);
 			Assert.Equal(new Point(form.Width - 20, form.Height - 30), grip.Location);
 
 			Cursor.Position = new Point(form.Left + 450, form.Top + 50);
 			Application.DoEvents();
-			Raise(grip, "OnMouseDown", new MouseEventArgs(MouseButtons.Left, 1, 0, 0, 0));
-			Raise(grip, "OnMouseMove", new MouseEventArgs(MouseButtons.Left, 0, 0, 0, 0));
-			Raise(grip, "OnMouseUp", new MouseEventArgs(MouseButtons.Left, 1, 0, 0, 0));
+			Ui.Raise(grip, "OnMouseDown", new MouseEventArgs(MouseButtons.Left, 1, 0, 0, 0));
+			Ui.Raise(grip, "OnMouseMove", new MouseEventArgs(MouseButtons.Left, 0, 0, 0, 0));
+			Ui.Raise(grip, "OnMouseUp", new MouseEventArgs(MouseButtons.Left, 1, 0, 0, 0));
 			Assert.Equal(new Size(Cursor.Position.X - form.Left, 100), form.Size);
 			form.Close();
 		}

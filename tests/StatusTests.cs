@@ -9,14 +9,6 @@ namespace CyreZo.Tests
 {
 	public class StatusTests
 	{
-		static Label LabelOf(Control control)
-		{
-			foreach (Control c in control.Controls)
-				if (c is Label)
-					return (Label)c;
-			throw new InvalidOperationException("no label");
-		}
-
 		[Fact]
 		public void StatusChangeSwapsTheLabelImage()
 		{
@@ -25,11 +17,11 @@ namespace CyreZo.Tests
 			status.ImgConnect = connected;
 			status.ImgReady = ready;
 			status.OnStatusChange(ZMStatusType.Connected);
-			Assert.Same(connected, LabelOf(status).Image);
+			Assert.Same(connected, Ui.Child<Label>(status).Image);
 			status.OnStatusChange(ZMStatusType.Disconnected);
-			Assert.Same(connected, LabelOf(status).Image);
+			Assert.Same(connected, Ui.Child<Label>(status).Image);
 			status.OnStatusChange(ZMStatusType.Ready);
-			Assert.Same(ready, LabelOf(status).Image);
+			Assert.Same(ready, Ui.Child<Label>(status).Image);
 			Assert.Equal(ZMStatusType.Ready, status.Status);
 		}
 
@@ -40,7 +32,7 @@ namespace CyreZo.Tests
 			Bitmap online = new Bitmap(4, 4);
 			status.ImagePath = online;
 			status.showOnline();
-			Assert.Same(online, LabelOf(status).Image);
+			Assert.Same(online, Ui.Child<Label>(status).Image);
 		}
 
 		[Fact]
@@ -52,7 +44,7 @@ namespace CyreZo.Tests
 			form.Show();
 			connecting.EnableTimer();
 			Assert.Equal(new Size(90, 20), connecting.Size);
-			Label label = LabelOf(connecting);
+			Label label = Ui.Child<Label>(connecting);
 			DateTime until = DateTime.Now.AddSeconds(3);
 			while (label.Text == "Connecting" && DateTime.Now < until)
 			{
