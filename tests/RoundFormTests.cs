@@ -109,6 +109,20 @@ namespace CyreZo.Tests
 		}
 
 		[Fact]
+		public void BottomImageIsStretchedToTheBottomEdge()
+		{
+			RoundForm form = Skinned();
+			form.BottomImage = Ui.Solid(Color.Lime, 50, 10);
+			Bitmap bmp = Ui.Solid(Color.White, form.Width, form.Height);
+			using (Graphics g = Graphics.FromImage(bmp))
+				Ui.Call(form, "OnPaint", new PaintEventArgs(g, new Rectangle(Point.Empty, bmp.Size)));
+			// It ends 25 pixels taller than its source at the bottom edge: its top row is 35 up.
+			Func<Color, bool> lime = c => c.G > 200 && c.R < 60;
+			Assert.True(lime(bmp.GetPixel(20, form.Height - 35)));
+			Assert.Equal(0, Ui.Count(bmp, new Rectangle(0, 0, form.Width, form.Height - 36), lime));
+		}
+
+		[Fact]
 		public void ResizeBorderNeedsAllowResize()
 		{
 			RoundForm form = new RoundForm();

@@ -1,0 +1,70 @@
+using System;
+using System.Drawing;
+using System.Windows.Forms;
+using CyreZo;
+using Xunit;
+
+namespace CyreZo.Tests
+{
+	public class AnimationTests
+	{
+		static Color At(Control control, int x, int y)
+		{
+			return Ui.Draw(control).GetPixel(x, y);
+		}
+
+		[Fact]
+		public void DotAnimatorMovesTheLitDotEachFrameAndStops()
+		{
+			DotAnimator dots = new DotAnimator { Size = new Size(100, 10), BackColor = Color.White, ImageMargin = 0, Interval = 100000,
+				ImageOff = Ui.Solid(Color.Blue, 10, 10), ImageOn = Ui.Solid(Color.Red, 10, 10) };
+			dots.beginAnimation();
+			Bitmap first = Ui.Draw(dots);
+			Assert.Equal(Color.Red.ToArgb(), first.GetPixel(5, 5).ToArgb());
+			Assert.Equal(Color.Blue.ToArgb(), first.GetPixel(15, 5).ToArgb());
+			Assert.Equal(Color.White.ToArgb(), first.GetPixel(55, 5).ToArgb());
+			Assert.Equal(Color.Red.ToArgb(), At(dots, 15, 5).ToArgb());
+			dots.endAnimation(false);
+			Assert.False(dots.IsAnimating);
+			Assert.Equal(Color.White.ToArgb(), At(dots, 15, 5).ToArgb());
+		}
+
+		[Fact]
+		public void DotAnimatorRepeatOffAddsADotEachFrame()
+		{
+			DotAnimator dots = new DotAnimator { Size = new Size(100, 10), BackColor = Color.White, ImageMargin = 0, Interval = 100000,
+				AnimateStyle = DotAnimateStyle.RepeatOff, ImageOff = Ui.Solid(Color.Blue, 10, 10), ImageOn = Ui.Solid(Color.Red, 10, 10) };
+			dots.beginAnimation();
+			Assert.Equal(Color.White.ToArgb(), At(dots, 15, 5).ToArgb());
+			Assert.Equal(Color.Blue.ToArgb(), At(dots, 15, 5).ToArgb());
+			dots.endAnimation(false);
+		}
+
+		[Fact]
+		public void DotAnimatorRejectsRotationsOutsideACircle()
+		{
+			DotAnimator dots = new DotAnimator { RotationDegree = 360 };
+			Assert.Throws<ApplicationException>(() => dots.RotationDegree = 361);
+			Assert.Equal(0, dots.RotationDegree);
+			dots.RotationDegree = 90;
+			Assert.Throws<ApplicationException>(() => dots.RotationDegree = -1);
+			Assert.Equal(0, dots.RotationDegree);
+		}
+
+		[Fact]
+		public void FlexAnimatorShowsTheNextFrameEachPaintAndNothingWhenStopped()
+		{
+			ImageList frames = new ImageList();
+			frames.Images.Add(Ui.Solid(Color.Red, 16, 16));
+			frames.Images.Add(Ui.Solid(Color.Blue, 16, 16));
+			FlexAnimator animator = new FlexAnimator { Size = new Size(40, 40), BackColor = Color.White, ImageSource = frames, Interval = 100000 };
+			Assert.Equal(Color.White.ToArgb(), At(animator, 20, 10).ToArgb());
+			animator.BeginAnimation();
+			Assert.Equal(Color.Red.ToArgb(), At(animator, 20, 10).ToArgb());
+			Assert.Equal(Color.Blue.ToArgb(), At(animator, 20, 10).ToArgb());
+			Assert.Equal(Color.Red.ToArgb(), At(animator, 20, 10).ToArgb());
+			animator.EndAnimation();
+			Assert.Equal(Color.White.ToArgb(), At(animator, 20, 10).ToArgb());
+		}
+	}
+}
