@@ -8,12 +8,6 @@ namespace CyreZo.Tests
 {
 	public class ButtonTests
 	{
-		static Color Centre(Control control)
-		{
-			Bitmap bmp = Ui.Draw(control);
-			return bmp.GetPixel(bmp.Width / 2, bmp.Height / 2);
-		}
-
 		[Fact]
 		public void FlexButtonDrawsHoverPressAndReleaseBorders()
 		{
@@ -52,7 +46,7 @@ namespace CyreZo.Tests
 			Assert.True(FirstBlueRow(button) > below + 8);
 			button.Enabled = false;
 			Assert.Equal(-1, FirstBlueRow(button));
-			Color faded = Centre(button);
+			Color faded = Ui.Centre(button);
 			Assert.True(faded.B > 200 && faded.R > 100 && faded.R < 160);
 		}
 
@@ -60,15 +54,15 @@ namespace CyreZo.Tests
 		public void ImgButtonSwapsImagesSizesAndClicks()
 		{
 			ImgButton button = new ImgButton { Size = new Size(80, 30), ImageOff = Ui.Solid(Color.Blue, 4, 4), ImageOn = Ui.Solid(Color.Red, 4, 4) };
-			Assert.Equal(Color.Blue.ToArgb(), Centre(button).ToArgb());
+			Assert.Equal(Color.Blue.ToArgb(), Ui.Centre(button).ToArgb());
 			Ui.Raise(button, "OnMouseEnter", EventArgs.Empty);
-			Assert.Equal(Color.Red.ToArgb(), Centre(button).ToArgb());
+			Assert.Equal(Color.Red.ToArgb(), Ui.Centre(button).ToArgb());
 			Ui.Raise(button, "OnMouseDown", new MouseEventArgs(MouseButtons.Left, 1, 5, 5, 0));
-			Assert.Equal(Color.Blue.ToArgb(), Centre(button).ToArgb());
+			Assert.Equal(Color.Blue.ToArgb(), Ui.Centre(button).ToArgb());
 			Ui.Raise(button, "OnMouseUp", new MouseEventArgs(MouseButtons.Left, 1, 5, 5, 0));
-			Assert.Equal(Color.Red.ToArgb(), Centre(button).ToArgb());
+			Assert.Equal(Color.Red.ToArgb(), Ui.Centre(button).ToArgb());
 			Ui.Raise(button, "OnMouseLeave", EventArgs.Empty);
-			Assert.Equal(Color.Blue.ToArgb(), Centre(button).ToArgb());
+			Assert.Equal(Color.Blue.ToArgb(), Ui.Centre(button).ToArgb());
 
 			button.Caption = "&Go";
 			button.AutoSize = true;
@@ -90,7 +84,7 @@ namespace CyreZo.Tests
 		{
 			ImgButtonAdvance button = new ImgButtonAdvance { Size = new Size(80, 30), ImageOff = Ui.Solid(Color.Blue, 4, 4), ImageOn = Ui.Solid(Color.Lime, 4, 4) };
 			Ui.Raise(button, "OnMouseEnter", EventArgs.Empty);
-			Assert.Equal(Color.Lime.ToArgb(), Centre(button).ToArgb());
+			Assert.Equal(Color.Lime.ToArgb(), Ui.Centre(button).ToArgb());
 			Func<Color, bool> red = c => c.R > 200 && c.G < 100 && c.B < 60;
 			Assert.False(red(Ui.Draw(button).GetPixel(1, 15)));
 			button.ShowBorderRect = true;
@@ -109,10 +103,10 @@ namespace CyreZo.Tests
 			ZMConnect connect = new ZMConnect { ImageConnect = Ui.Solid(Color.Lime, 4, 4), ImageDisableConnect = Ui.Solid(Color.Gray, 4, 4) };
 			connect.ConnectState = ZMConnectState.ConnectMe;
 			Assert.Equal(Cursors.Hand, connect.Cursor);
-			Assert.Equal(Color.Lime.ToArgb(), Centre(connect).ToArgb());
+			Assert.Equal(Color.Lime.ToArgb(), Ui.Centre(connect).ToArgb());
 			connect.ConnectState = ZMConnectState.ConnectMeDisable;
 			Assert.Equal(Cursors.Default, connect.Cursor);
-			Assert.Equal(Color.Gray.ToArgb(), Centre(connect).ToArgb());
+			Assert.Equal(Color.Gray.ToArgb(), Ui.Centre(connect).ToArgb());
 		}
 	}
 }

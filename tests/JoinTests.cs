@@ -69,8 +69,7 @@ namespace CyreZo.Tests
 			ImgButton button = Ui.Child<ImgButton>(ticker);
 			Assert.NotNull(button);
 			Ui.Raise(button, "OnMouseEnter", EventArgs.Empty);
-			Bitmap bmp = Ui.Draw(button);
-			Assert.Equal(Color.Red.ToArgb(), bmp.GetPixel(bmp.Width / 2, bmp.Height / 2).ToArgb());
+			Assert.Equal(Color.Red.ToArgb(), Ui.Centre(button).ToArgb());
 		}
 	}
 }

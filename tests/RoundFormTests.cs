@@ -25,12 +25,6 @@ namespace CyreZo.Tests
 			return form;
 		}
 
-		static Color Pixel(Control control)
-		{
-			Bitmap bmp = Ui.Draw(control);
-			return bmp.GetPixel(control.Width / 2, control.Height / 2);
-		}
-
 		[Fact]
 		public void ButtonsSitTopRightAndCollapseRestores()
 		{
@@ -64,11 +58,11 @@ namespace CyreZo.Tests
 			RoundForm form = Skinned();
 			form.Show();
 			Control min = form.Controls["lblMin"];
-			Assert.Equal(Color.Blue.ToArgb(), Pixel(min).ToArgb());
+			Assert.Equal(Color.Blue.ToArgb(), Ui.Centre(min).ToArgb());
 			Ui.Raise(min, "OnMouseEnter", EventArgs.Empty);
-			Assert.Equal(Color.Red.ToArgb(), Pixel(min).ToArgb());
+			Assert.Equal(Color.Red.ToArgb(), Ui.Centre(min).ToArgb());
 			Ui.Raise(min, "OnMouseLeave", EventArgs.Empty);
-			Assert.Equal(Color.Blue.ToArgb(), Pixel(min).ToArgb());
+			Assert.Equal(Color.Blue.ToArgb(), Ui.Centre(min).ToArgb());
 			form.Close();
 		}
 

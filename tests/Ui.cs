@@ -25,6 +25,11 @@ namespace CyreZo.Tests
 			return bmp;
 		}
 
+		public static Color Centre(Control control)
+		{
+			return Draw(control).GetPixel(control.Width / 2, control.Height / 2);
+		}
+
 		/// <summary>Calls a protected or private method, as the framework or a timer would.</summary>
 		public static object Call(object target, string method, params object[] args)
 		{
