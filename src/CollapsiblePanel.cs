@@ -557,16 +557,12 @@ namespace CyreZo
 
 		private void m_FlexLabelCollapse_Paint(object sender, System.Windows.Forms.PaintEventArgs e)
 		{
-			if(m_imgCollapse!=null)
-			{
-				// Semi-expanded and collapsed states show the expand image, but the source
-				// rectangle uses the collapse image's size, so both images are expected to share
-				// dimensions.
-				if(m_enState==CollapsiblePanelState.SemiExpanded || m_enState==CollapsiblePanelState.Collapsed)
-					e.Graphics.DrawImage(m_imgExpand,m_FlexLabelCollapse.ClientRectangle,0,0,m_imgCollapse.Width,m_imgCollapse.Height,GraphicsUnit.Pixel);
-				else if(m_enState==CollapsiblePanelState.Expanded)
-					e.Graphics.DrawImage(m_imgCollapse,m_FlexLabelCollapse.ClientRectangle,0,0,m_imgCollapse.Width,m_imgCollapse.Height,GraphicsUnit.Pixel);
-			}
+			// Semi-expanded and collapsed states show the expand image and the expanded state the
+			// collapse image, each drawn only when set and scaled from its own size.
+			if((m_enState==CollapsiblePanelState.SemiExpanded || m_enState==CollapsiblePanelState.Collapsed) && m_imgExpand!=null)
+				e.Graphics.DrawImage(m_imgExpand,m_FlexLabelCollapse.ClientRectangle,0,0,m_imgExpand.Width,m_imgExpand.Height,GraphicsUnit.Pixel);
+			else if(m_enState==CollapsiblePanelState.Expanded && m_imgCollapse!=null)
+				e.Graphics.DrawImage(m_imgCollapse,m_FlexLabelCollapse.ClientRectangle,0,0,m_imgCollapse.Width,m_imgCollapse.Height,GraphicsUnit.Pixel);
 		}
 
 		private void m_FlexLabelCollapse_Click(object sender, System.EventArgs e)

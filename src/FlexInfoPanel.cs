@@ -108,6 +108,10 @@ namespace CyreZo
 			{
 				m_gpthControl = FuncLib.getBottomRoundRectPath(rectRegion,INT_ROUND_RADIUS);
 			}
+			else if(m_enShape == FlexInfoPanelShape.TopRoundRect)
+			{
+				m_gpthControl = FuncLib.getTopRoundRectPath(rectRegion,INT_ROUND_RADIUS);
+			}
 			else if (m_enShape == FlexInfoPanelShape.InfoRoundRect)
 			{
 				m_gpthControl = FuncLib.getInfoRoundRectPath(rectRegion,INT_ROUND_RADIUS,m_intImageMargin,m_intImageWidth);

@@ -51,7 +51,7 @@ namespace CyreZo
             //create the graphics path for the control region
             //width is one pixel less to prevent the border line from being drawn outside the clientarea
             Rectangle rctSource = new Rectangle(ClientRectangle.Left, ClientRectangle.Top, Width - 1, Height);
-            // A shape value outside the three cases leaves the previous path in place, and the
+            // A shape value outside the four cases leaves the previous path in place, and the
             // Region is rebuilt from that older path.
             switch (m_enShape)
             {
@@ -68,6 +68,9 @@ namespace CyreZo
                     // Below the size threshold this shape falls back to a plain rectangle rather
                     // than an ellipse.
                     m_gpthControl = FuncLib.getBottomRoundRectPath(rctSource, INT_ROUND_RADIUS);
+                    break;
+                case FlexPanelShape.TopRoundRect:
+                    m_gpthControl = FuncLib.getTopRoundRectPath(rctSource, INT_ROUND_RADIUS);
                     break;
             }
             // Region keeps its own copy of the path data, so the path can still be stroked in
@@ -300,6 +303,7 @@ namespace CyreZo
             gpthSource.AddLine(rctSource.X, rctSource.Bottom - 1 - intRadius,
                 rctSource.X, rctSource.Y + intRadius);
 
+            gpthSource.CloseFigure();
             return gpthSource;
         }
 
@@ -338,6 +342,7 @@ namespace CyreZo
             gpthSource.AddLine(rctSource.X, rctSource.Bottom - 1, rctSource.X,
                 rctSource.Y + intRadius);
 
+            gpthSource.CloseFigure();
             return gpthSource;
         }
 
@@ -374,6 +379,7 @@ namespace CyreZo
                 rctSource.X, rctSource.Bottom);
 
 
+            gpthSource.CloseFigure();
             return gpthSource;
         }
 
@@ -409,6 +415,7 @@ namespace CyreZo
                 rctSource.X, rctSource.Y);
 
 
+            gpthSource.CloseFigure();
             return gpthSource;
         }
 
@@ -474,11 +481,12 @@ namespace CyreZo
 															new PointF(rctSource.X + intRadius, rctSource.Y + intImageMargin)}
                 );
             gpthSource.AddLine(rctSource.X + intRadius, rctSource.Y + intImageMargin, rctSource.X + intImageWidth, rctSource.Y + intImageMargin);
-            // This last segment begins above the rectangle (Y - radius) and ends at Y - margin, so
-            // the figure is left open.
+            // This last segment begins above the rectangle (Y - radius) and ends at Y - margin;
+            // closing the figure runs back down the same vertical line.
             gpthSource.AddLine(rctSource.X + intImageWidth, rctSource.Y - intRadius, rctSource.X + intImageWidth, rctSource.Y - intImageMargin);
 
 
+            gpthSource.CloseFigure();
             return gpthSource;
         }
 
@@ -506,6 +514,7 @@ namespace CyreZo
             // also adds the connecting line to it.
             gpthSource.AddLine(rctSource.X + intImageWidth, rctSource.Y, rctSource.X + intImageWidth, rctSource.Y - intImageMargin);
 
+            gpthSource.CloseFigure();
             return gpthSource;
         }
 
@@ -556,6 +565,7 @@ namespace CyreZo
             gpthSource.AddLine(rctSource.X, rctSource.Bottom - 1 - intRadius,
                 rctSource.X, rctSource.Y + intRadius);
 
+            gpthSource.CloseFigure();
             return gpthSource;
         }
 

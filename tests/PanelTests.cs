@@ -58,10 +58,29 @@ namespace CyreZo.Tests
 			Assert.NotNull(CollapseButton(panel));
 		}
 
+		[Theory]
+		[InlineData(true)]
+		[InlineData(false)]
+		public void CollapseButtonDrawsWhicheverImageItsStateUses(bool expandOnly)
+		{
+			CollapsiblePanel panel = new CollapsiblePanel { Width = 200, SemiHeight = 60, FullHeight = 120 };
+			if (expandOnly)
+				panel.Expand = Ui.Solid(Color.Lime, 8, 8);
+			else
+				panel.Collapse = Ui.Solid(Color.Lime, 8, 8);
+			panel.PerformClick();
+			Control button = CollapseButton(panel);
+			Assert.Equal(expandOnly, Ui.Centre(button).ToArgb() == Color.Lime.ToArgb());
+			Ui.Raise(button, "OnClick", EventArgs.Empty);
+			Assert.Equal(!expandOnly, Ui.Centre(button).ToArgb() == Color.Lime.ToArgb());
+		}
+
 		// Whether the top-left and bottom-left corners lie inside the control's region, and
-		// whether a red border is drawn (none for Color.Empty).
+		// whether a red border is drawn (none for Color.Empty). The region must have scans: Mono
+		// shows an open figure's region as empty.
 		static void AssertShape(Control control, int inset, bool topLeft, bool bottomLeft)
 		{
+			Assert.NotEmpty(control.Region.GetRegionScans(new Matrix()));
 			Assert.Equal(topLeft, control.Region.IsVisible(inset, inset));
 			Assert.Equal(bottomLeft, control.Region.IsVisible(inset, control.Height - 1 - inset));
 			Assert.True(control.Region.IsVisible(control.Width / 2, control.Height / 2));
@@ -77,6 +96,7 @@ namespace CyreZo.Tests
 		[InlineData(FlexPanelShape.Rect, true, true)]
 		[InlineData(FlexPanelShape.RoundRect, false, false)]
 		[InlineData(FlexPanelShape.BottomRoundRect, true, false)]
+		[InlineData(FlexPanelShape.TopRoundRect, false, true)]
 		public void FlexPanelClipsToItsShapeAndDrawsItsBorder(FlexPanelShape shape, bool topLeft, bool bottomLeft)
 		{
 			FlexPanel panel = new FlexPanel { Size = new Size(80, 50), BackColor = Color.White, PanelShape = shape, BorderColor = Color.Red };
@@ -104,6 +124,7 @@ namespace CyreZo.Tests
 		[InlineData(FlexInfoPanelShape.Rect, true, true)]
 		[InlineData(FlexInfoPanelShape.RoundRect, false, false)]
 		[InlineData(FlexInfoPanelShape.BottomRoundRect, true, false)]
+		[InlineData(FlexInfoPanelShape.TopRoundRect, false, true)]
 		[InlineData(FlexInfoPanelShape.InfoRoundRect, false, false)]
 		[InlineData(FlexInfoPanelShape.InfoSquareRect, false, false)]
 		public void FlexInfoPanelClipsToItsShapeAndDrawsItsBorder(FlexInfoPanelShape shape, bool topLeft, bool bottomLeft)
