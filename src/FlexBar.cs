@@ -308,9 +308,7 @@ namespace CyreZo
 			protected override void OnMouseLeave(EventArgs e)
 			{
 				base.OnMouseLeave (e);             
-				// RemoveAll detaches the tooltip from this label, and nothing shown here sets it
-				// again. After the first time the pointer leaves, the label has no tooltip.
-				tp.RemoveAll();
+				// Only the display time is put back; the label keeps its tooltip for the next hover.
 				tp.AutoPopDelay = defaultToolTipAutoPopDelay;
 				Refresh();
 			}

@@ -277,6 +277,9 @@ namespace CyreZo
                     StringFormat strFormat = new StringFormat(StringFormatFlags.FitBlackBox);
                     strFormat.Trimming = StringTrimming.EllipsisCharacter;
                     rcDropDown = ClientRectangle;
+                    // The fill and the text start after the image column, as in the drop-down rows.
+                    rcDropDown.X += m_intImgWidth;
+                    rcDropDown.Width -= m_intImgWidth;
                     if(SelectedItem != null)
                     {
                         if(Enabled)

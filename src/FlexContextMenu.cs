@@ -228,7 +228,25 @@ namespace CyreZo
                     // so no GDI objects are held between paints.
                     penSep.Dispose();
                     brsSelectedBackground.Dispose();
-                }                
+                }
+                else
+                {
+                    // An unselected row takes the menu background, and its left INT_SUBMENUDIFF
+                    // pixels the left bar; a colour left empty keeps the system background.
+                    Brush brsRow;
+                    if (m_clrMenuBG != Color.Empty)
+                    {
+                        brsRow = new SolidBrush(m_clrMenuBG);
+                        g.FillRectangle(brsRow, recBounds);
+                        brsRow.Dispose();
+                    }
+                    if (m_clrLeftBar != Color.Empty)
+                    {
+                        brsRow = new SolidBrush(m_clrLeftBar);
+                        g.FillRectangle(brsRow, recBounds.X, recBounds.Y, INT_SUBMENUDIFF, recBounds.Height);
+                        brsRow.Dispose();
+                    }
+                }
                 // A disabled item is drawn in grey whether or not it is selected. The selected
                 // text colour applies only to enabled items.
                 if (mnuMenuItem.Enabled)

@@ -138,12 +138,6 @@ namespace CyreZo
 				
 				rect = e.Bounds;
 				
-				// The image is stretched to ImageWidth by the full item height, including the
-				// vertical margin.
-				if (m_intImgWidth > 0 && fli.ItemImage != null)
-					e.Graphics.DrawImage(fli.ItemImage, new Rectangle(e.Bounds.X,e.Bounds.Y,m_intImgWidth,e.Bounds.Height), 
-						new Rectangle(0,0,fli.ItemImage.Width,fli.ItemImage.Height), GraphicsUnit.Pixel);
-	
 				// Half of the vertical margin goes above the text area and half below. For
 				// example, a margin of 6 gives Y + 3 and Height - 6. The text area starts after
 				// the image, and the horizontal margin only takes space from the right.
@@ -171,6 +165,11 @@ namespace CyreZo
 				}
 				
 				brNew.Dispose();
+				// The image is stretched to ImageWidth by the full item height, including the
+				// vertical margin. It is drawn after the fill, so a selected row keeps it.
+				if (m_intImgWidth > 0 && fli.ItemImage != null)
+					e.Graphics.DrawImage(fli.ItemImage, new Rectangle(e.Bounds.X,e.Bounds.Y,m_intImgWidth,e.Bounds.Height), 
+						new Rectangle(0,0,fli.ItemImage.Width,fli.ItemImage.Height), GraphicsUnit.Pixel);
 				e.Graphics.DrawString(fli.ToString(),e.Font,Brushes.Black,(RectangleF)rect,new StringFormat(StringFormatFlags.FitBlackBox));
 			}
 		}

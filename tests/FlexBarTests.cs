@@ -22,6 +22,9 @@ namespace CyreZo.Tests
 			BarDraw first = (BarDraw)bar.Controls[0];
 			ToolTip tip = (ToolTip)typeof(BarDraw).GetField("tp", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(first);
 			Assert.Equal("ten", tip.GetToolTip(first));
+			Ui.Raise(first, "OnMouseEnter", System.EventArgs.Empty);
+			Ui.Raise(first, "OnMouseLeave", System.EventArgs.Empty);
+			Assert.Equal("ten", tip.GetToolTip(first));
 			Assert.True(first.Bounds.IntersectsWith(new Rectangle(0, 15, 300, 1)));
 		}
 

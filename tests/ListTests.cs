@@ -53,6 +53,31 @@ namespace CyreZo.Tests
 		}
 
 		[Fact]
+		public void SelectedRowKeepsItsImage()
+		{
+			ListProbe list = new ListProbe { ImageWidth = 20, ItemSelectionMode = FlexListBoxSelMode.SelectRow };
+			list.Items.Add(new FlexListItem("", "", Ui.Solid(Color.Lime, 4, 4)));
+			Color[] px = DrawSelected(list, list.Draw);
+			Assert.Equal(Color.Lime.ToArgb(), px[0].ToArgb());
+			Assert.Equal(Color.Cyan.ToArgb(), px[1].ToArgb());
+		}
+
+		[Fact]
+		public void ClosedComboShowsTheSelectedImageBesideItsText()
+		{
+			Form form = new Form { FormBorderStyle = FormBorderStyle.None, StartPosition = FormStartPosition.Manual, Location = new Point(10, 10) };
+			FlexComboBox combo = new FlexComboBox { Bounds = new Rectangle(10, 10, 150, 24), ImageWidth = 20, DropDownStyle = ComboBoxStyle.DropDownList };
+			combo.Items.Add(new FlexListItem("item", "1", Ui.Solid(Color.Lime, 4, 4)));
+			form.Controls.Add(combo);
+			form.Show();
+			combo.SelectedIndex = 0;
+			Bitmap bmp = Ui.Screen(combo);
+			Assert.Equal(Color.Lime.ToArgb(), bmp.GetPixel(10, 12).ToArgb());
+			Assert.Equal(Color.Cyan.ToArgb(), bmp.GetPixel(100, 12).ToArgb());
+			form.Close();
+		}
+
+		[Fact]
 		public void ListItemShowsTheDelegatesTextOrItsOwn()
 		{
 			FlexListItem item = new FlexListItem("own", "7", null);

@@ -43,6 +43,12 @@ namespace CyreZo.Tests
 			Assert.Equal(23, Height(deep));
 			Assert.Equal(Color.Red.ToArgb(), Draw(open, DrawItemState.Selected).GetPixel(190, 10).ToArgb());
 			Assert.NotEqual(Color.Red.ToArgb(), Draw(open, DrawItemState.None).GetPixel(190, 10).ToArgb());
+			menu.BackgroundColor = Color.LightYellow;
+			menu.LeftBarColor = Color.Green;
+			Bitmap row = Draw(open, DrawItemState.None);
+			Assert.Equal(Color.LightYellow.ToArgb(), row.GetPixel(190, 10).ToArgb());
+			Assert.Equal(Color.Green.ToArgb(), row.GetPixel(10, 10).ToArgb());
+			Assert.Equal(Color.Red.ToArgb(), Draw(open, DrawItemState.Selected).GetPixel(10, 10).ToArgb());
 		}
 
 		[Fact]

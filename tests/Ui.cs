@@ -1,6 +1,7 @@
 using System;
 using System.Drawing;
 using System.Reflection;
+using System.Threading;
 using System.Windows.Forms;
 
 namespace CyreZo.Tests
@@ -28,6 +29,21 @@ namespace CyreZo.Tests
 		public static Color Centre(Control control)
 		{
 			return Draw(control).GetPixel(control.Width / 2, control.Height / 2);
+		}
+
+		/// <summary>Lets the shown windows paint, then reads what the screen shows of the control.</summary>
+		public static Bitmap Screen(Control control)
+		{
+			for (int i = 0; i < 20; i++)
+			{
+				Application.DoEvents();
+				Thread.Sleep(10);
+			}
+			Rectangle rect = control.RectangleToScreen(control.ClientRectangle);
+			Bitmap bmp = new Bitmap(rect.Width, rect.Height);
+			using (Graphics g = Graphics.FromImage(bmp))
+				g.CopyFromScreen(rect.Location, Point.Empty, rect.Size);
+			return bmp;
 		}
 
 		/// <summary>Calls a protected or private method, as the framework or a timer would.</summary>
