@@ -310,9 +310,9 @@ namespace CyreZo
 		protected override void OnPaint(PaintEventArgs e)
 		{
 			base.OnPaint (e);
-			// Nothing is drawn once animation has ended, which also keeps m_imgOff from being read
-			// while it may be null.
-			if(!m_blnAnimating)
+			// Nothing is drawn once animation has ended or while there is no off image, which keeps
+			// m_imgOff from being read while it is null.
+			if(!m_blnAnimating || m_imgOff==null)
 				return;
 			Rectangle ClientRect=this.ClientRectangle;
 			Rectangle rect;

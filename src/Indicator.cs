@@ -61,9 +61,8 @@ namespace CyreZo
 							// '&' is doubled so that it shows literally instead of marking a
 							// mnemonic; a null value throws, and the empty catch ignores it.
 							m_strOrigCaption = m_strCaption = value.Replace("&","&&");
-							// Whitespace that follows a word character is removed; "A B" becomes
-							// "AB".
-							m_strOrigCaption = System.Text.RegularExpressions.Regex.Replace(m_strOrigCaption,"(\\w)(\\s+)","$1");
+							// Only trailing whitespace is removed; "A B " becomes "A B".
+							m_strOrigCaption = System.Text.RegularExpressions.Regex.Replace(m_strOrigCaption,"\\s+$","");
 							lblFooter.Text = m_strCaption;
 							// The footer is hidden while the caption is empty.
 							lblFooter.Visible = (m_strCaption !=string.Empty);
@@ -135,8 +134,7 @@ namespace CyreZo
 		public void endScroll()
 		{
 			m_tmrFooter.Enabled = false;
-			// Restores the caption with whitespace after word characters removed, not the text as
-			// it was set.
+			// Restores the caption as it was set, less any trailing whitespace.
 			m_strCaption = m_strOrigCaption;
 			m_blnScrolling = false;
 		}
@@ -161,7 +159,7 @@ namespace CyreZo
 			// timer.
 			m_tmrFooter = new System.Timers.Timer(200);
 			m_tmrFooter.Elapsed += new System.Timers.ElapsedEventHandler(Timer_Elapsed);
-			lblFooter.TextAlign = ContentAlignment.MiddleRight;
+			lblFooter.TextAlign = ContentAlignment.MiddleCenter;
 			lblFooter.Font = Font;
 			// The footer height is the measured height of a sample string in the label's font;
 			// this Graphics is never disposed.
@@ -294,11 +292,10 @@ namespace CyreZo
 		protected override void OnResize(EventArgs e)
 		{
 			base.OnResize (e);
-			lblFooter.AutoSize = true;
-			// The footer is placed 20 px from the right edge and centred vertically, 2 px above
-			// the middle.
-			lblFooter.Left = ClientRectangle.Right - 20;
-			lblFooter.Top = ClientRectangle.Height/2 - lblFooter.Height/2 - 2;
+			lblFooter.AutoSize = false;
+			// The footer fills the strip at the bottom that OnPaint keeps for the caption: the
+			// full width and the caption's height, its text centred.
+			lblFooter.SetBounds(0, ClientRectangle.Height - lblFooter.Height, ClientRectangle.Width, lblFooter.Height);
 			
 		}
 

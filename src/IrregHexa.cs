@@ -266,9 +266,9 @@ namespace CyreZo {
 					intH += (intLeaveFront * m_intBarWidth * 2);
 				}
 
-				// s starts at 1, or 2 once front bars are skipped, and runs to intCurBars+1, so
-				// the count drawn depends on that start as well as on LeaveBars.
-				for (; s <= (intCurBars + 1); s++, intH += m_intBarWidth * 2) {
+				// s starts at 1, or 2 once front bars are skipped; either way intCurBars bars
+				// are drawn, CurrentBars less LeaveBars.
+				for (i = s + intCurBars; s < i; s++, intH += m_intBarWidth * 2) {
 					g.FillRectangle(brushFillBar, intH, j - (s * intV), m_intBarWidth, j - (j - (s * intV)));
 					g.DrawRectangle(penBarWidth, intH, j - (s * intV), m_intBarWidth, j - (j - (s * intV)));
 				}

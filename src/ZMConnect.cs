@@ -253,6 +253,13 @@ namespace CyreZo
 						0,0,m_imgDisableConnect.Width ,m_imgDisableConnect.Height , GraphicsUnit.Pixel );
 			}
 
+			else if (m_state ==  ZMConnectState.DisconnectMeDisable)
+			{
+				if (m_imgDisableDisconnect != null)
+					e.Graphics.DrawImage (m_imgDisableDisconnect,imgRectangle,
+						0,0,m_imgDisableDisconnect.Width ,m_imgDisableDisconnect.Height , GraphicsUnit.Pixel );
+			}
+
 			base.OnPaint (e);
 		}
 		#endregion

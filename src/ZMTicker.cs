@@ -287,9 +287,9 @@ namespace CyreZo
 						 * text for proper scroll animation.
 						 */
 						m_strOrigCaption = m_strCaption;
-						// Removes whitespace runs that follow a word character, e.g. "a  b"
-						// becomes "ab"; the result is what endScroll restores.
-						m_strOrigCaption = System.Text.RegularExpressions.Regex.Replace(m_strOrigCaption, @"\w(\s+)", delegate(Match M) { return M.Value.Remove(M.Groups[1].Index - M.Index,M.Groups[1].Length); });
+						// Removes trailing whitespace only, e.g. "a  b " becomes "a  b"; the result
+						// is what endScroll restores.
+						m_strOrigCaption = System.Text.RegularExpressions.Regex.Replace(m_strOrigCaption, @"\s+$", "");
 						
 						lblMessage.Text = m_strCaption; 
 						// An empty caption hides the label so no empty message band is shown.
@@ -468,7 +468,7 @@ namespace CyreZo
 		public void endScroll()
 		{
 			this.m_tmrFooter.Enabled = false;
-			// Puts back the unpadded, space-collapsed caption, so the next beginScroll rotates a
+			// Puts back the unpadded caption as it was set, so the next beginScroll rotates a
 			// string with no trailing padding.
 			m_strCaption = m_strOrigCaption;
 			this.m_blnScrolling = false;

@@ -149,10 +149,12 @@ namespace CyreZo
 
 				lblConnecting.Left=0;
 				lblConnecting.Top=0;
-				// If no back image was set, this line throws and the empty catch swallows it
-				// before the timer is enabled, so no animation starts.
-				lblConnecting.Height=this.Height=lblBackImage.Height;
-				lblConnecting.Width=this.Width=lblBackImage.Width;
+				// The control takes the back image's size only when there is one.
+				if(lblBackImage!=null)
+				{
+					lblConnecting.Height=this.Height=lblBackImage.Height;
+					lblConnecting.Width=this.Width=lblBackImage.Width;
+				}
 
 				tmrScroll.Enabled=true;
 			}

@@ -41,6 +41,15 @@ namespace CyreZo.Tests
 		}
 
 		[Fact]
+		public void DotAnimatorWithoutImagesPaintsNothing()
+		{
+			DotAnimator dots = new DotAnimator { Size = new Size(100, 10), BackColor = Color.White, Interval = 100000 };
+			dots.beginAnimation();
+			Assert.Equal(Color.White.ToArgb(), At(dots, 15, 5).ToArgb());
+			dots.endAnimation(false);
+		}
+
+		[Fact]
 		public void DotAnimatorRejectsRotationsOutsideACircle()
 		{
 			DotAnimator dots = new DotAnimator { RotationDegree = 360 };

@@ -107,6 +107,9 @@ namespace CyreZo.Tests
 			connect.ConnectState = ZMConnectState.ConnectMeDisable;
 			Assert.Equal(Cursors.Default, connect.Cursor);
 			Assert.Equal(Color.Gray.ToArgb(), Ui.Centre(connect).ToArgb());
+			connect.ImageDisableDisconnect = Ui.Solid(Color.Red, 4, 4);
+			connect.ConnectState = ZMConnectState.DisconnectMeDisable;
+			Assert.Equal(Color.Red.ToArgb(), Ui.Centre(connect).ToArgb());
 		}
 	}
 }

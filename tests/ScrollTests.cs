@@ -24,8 +24,21 @@ namespace CyreZo.Tests
 			Tick(indicator);
 			Assert.Equal("&&B cA", footer.Text);
 			indicator.endScroll();
-			Assert.Equal("A&&Bc", indicator.Caption);
+			Assert.Equal("A&&B c", indicator.Caption);
 			Assert.False(indicator.IsScrolling);
+		}
+
+		[Fact]
+		public void IndicatorShowsItsFooterInTheBottomStrip()
+		{
+			Indicator indicator = new Indicator { Size = new Size(200, 100), Caption = "Footer" };
+			Label footer = Ui.Child<Label>(indicator);
+			int strip;
+			using (Graphics g = indicator.CreateGraphics())
+				strip = (int)g.MeasureString(indicator.Caption, indicator.Font).Height;
+			// The strip OnPaint keeps for the caption: the full width and the caption's height.
+			Assert.Equal(new Rectangle(0, 100 - strip, 200, strip), footer.Bounds);
+			Assert.Equal(ContentAlignment.MiddleCenter, footer.TextAlign);
 		}
 
 		[Theory]
@@ -47,7 +60,24 @@ namespace CyreZo.Tests
 				: padded;
 			Assert.Equal(expected, message.Text);
 			ticker.endScroll();
-			Assert.Equal("a&&bc", ticker.Caption);
+			Assert.Equal("a&&b  c", ticker.Caption);
+		}
+
+		// The red bars that reach the lowest row with any red: every bar stands on the baseline.
+		static int Bars(IrregHexa hexa)
+		{
+			Bitmap bmp = Ui.Draw(hexa);
+			Func<int, int, bool> red = (x, y) => bmp.GetPixel(x, y).R > 200 && bmp.GetPixel(x, y).G < 60;
+			for (int y = bmp.Height - 1; y >= 0; y--)
+			{
+				int runs = 0;
+				for (int x = 0; x < bmp.Width; x++)
+					if (red(x, y) && (x == 0 || !red(x - 1, y)))
+						runs++;
+				if (runs > 0)
+					return runs;
+			}
+			return 0;
 		}
 
 		[Fact]
@@ -63,12 +93,9 @@ namespace CyreZo.Tests
 			hexa.LeaveBars = 4;
 			Assert.Equal(4, hexa.LeaveBars);
 
-			Func<Color, bool> red = c => c.R > 200 && c.G < 60;
-			Bitmap some = Ui.Draw(hexa);
+			Assert.Equal(6, Bars(hexa));
 			hexa.LeaveBars = 0;
-			Bitmap all = Ui.Draw(hexa);
-			Rectangle whole = new Rectangle(Point.Empty, all.Size);
-			Assert.True(Ui.Count(all, whole, red) > Ui.Count(some, whole, red));
+			Assert.Equal(10, Bars(hexa));
 
 			Label footer = Ui.Child<Label>(hexa);
 			Tick(hexa);

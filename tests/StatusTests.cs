@@ -35,15 +35,18 @@ namespace CyreZo.Tests
 			Assert.Same(online, Ui.Child<Label>(status).Image);
 		}
 
-		[Fact]
-		public void ConnectingGrowsDotsOnTheTimerAndPutsTheCaptionBack()
+		[Theory]
+		[InlineData(true)]
+		[InlineData(false)]
+		public void ConnectingGrowsDotsOnTheTimerAndPutsTheCaptionBack(bool backImage)
 		{
 			Form form = new Form();
-			ctrlConnecting connecting = new ctrlConnecting { lblCaption = "Connecting", NoOfDots = 3, LabelBackImage = new Bitmap(90, 20) };
+			ctrlConnecting connecting = new ctrlConnecting { lblCaption = "Connecting", NoOfDots = 3, LabelBackImage = backImage ? new Bitmap(90, 20) : null };
 			form.Controls.Add(connecting);
 			form.Show();
+			Size before = connecting.Size;
 			connecting.EnableTimer();
-			Assert.Equal(new Size(90, 20), connecting.Size);
+			Assert.Equal(backImage ? new Size(90, 20) : before, connecting.Size);
 			Label label = Ui.Child<Label>(connecting);
 			DateTime until = DateTime.Now.AddSeconds(3);
 			while (label.Text == "Connecting" && DateTime.Now < until)
