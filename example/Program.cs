@@ -22,6 +22,7 @@ namespace CyreZo.Example
 
 			RoundForm form = new RoundForm();
 			form.Text = "CyreZo";
+			form.FormBorderStyle = FormBorderStyle.None;
 			form.Size = new Size(420, 300);
 			form.BackColor = skin.COLORS_BACK_FORM;
 			form.ImageMinimizeButtonOff = skin.IMAGES_MINIMIZED_OFF;

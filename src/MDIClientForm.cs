@@ -216,6 +216,13 @@ namespace CyreZo {
 			}
 		}
 
+		protected override void OnFormClosed(FormClosedEventArgs e) {
+			base.OnFormClosed(e);
+			// The parent outlives a closed child, so the subscription made in OnLoad ends here.
+			if(this.MdiParent != null)
+				this.MdiParent.Resize -= new System.EventHandler(this.MdiParent_Resize);
+		}
+
 		protected override void OnPaintBackground(PaintEventArgs pevent) {
 			base.OnPaintBackground(pevent);
 			

@@ -289,6 +289,12 @@ namespace CyreZo
 			// collapsed state.
 			m_gpthForm = FuncLib.getRectPath(rctForm, 0);
 			m_gpthInner = FuncLib.getRectPath(rctInner, 0);
+			// The title bar runs across the top of the form, as high as its image; with no image
+			// it is empty, and nothing starts a drag.
+			if (m_imgBar != null)
+				m_rctfBar = new RectangleF(0, 0, this.Width, m_imgBar.Height);
+			else
+				m_rctfBar = RectangleF.Empty;
 
 			setControlButtons();
 		}
@@ -330,9 +336,11 @@ namespace CyreZo
 			else
 				fltWidth = fltPriorWidth;
 
+			// Collapsed, the buttons run left to right from the close button, the mirror of the
+			// normal layout.
 			if (m_blnMin)
 			{
-				fltLeft = 3 + FLT_CTRLBUTTON_MARGIN;
+				fltLeft = 3 + fltPriorWidth*2 + FLT_CTRLBUTTON_MARGIN*2;
 			}
 			else
 			{
@@ -375,6 +383,35 @@ namespace CyreZo
 			Region	rgn = null;	// the region to be drawn
 			Brush	br = null;	// the brush to be used to draw the region
 
+			// What is not set (no image, no caption font, Color.Empty) draws nothing.
+			if (m_imgBar != null)
+				g.DrawImage(m_imgBar, m_rctfBar);
+			if (m_fntCaption != null)
+			{
+				StringFormat sfCaption = new StringFormat();
+				sfCaption.Alignment = StringAlignment.Center;
+				brFill = new SolidBrush(this.ForeColor);
+				g.DrawString(this.Text, m_fntCaption, brFill, this.Width / 2f, m_rctfBar.Y + FLT_BARTEXT_TOPMARGIN, sfCaption);
+				brFill.Dispose();
+			}
+			// The band between the outline and the inner outline is filled before the outline is
+			// drawn, so the border stays whole.
+			if (m_blnShowResizeBorder && m_clrFillBorder != Color.Empty)
+			{
+				rgn = new Region(m_gpthForm);
+				rgn.Exclude(m_gpthInner);
+				br = new SolidBrush(m_clrFillBorder);
+				g.FillRegion(br, rgn);
+				br.Dispose();
+				rgn.Dispose();
+			}
+			if (m_clrBorder != Color.Empty)
+			{
+				penBorder = new Pen(m_clrBorder, FLT_PENWIDTH);
+				g.DrawPath(penBorder, m_gpthForm);
+				penBorder.Dispose();
+			}
+
 			if (m_imgBottom != null)
 			{
 				// The bottom image is stretched 25 px taller than its source and placed so that it
@@ -392,12 +429,20 @@ namespace CyreZo
 		/// <param name="enState"></param>
 		public void setFormState(RoundFormState enState)
 		{
-			// Every branch calls the same toggle, so any requested state that differs from the
-			// current one switches between collapsed and full height. It does not minimize the
-			// window.
-			if (enState == RoundFormState.Normal && m_enState != RoundFormState.Normal)
-				lblMax_Click(lblMax, EventArgs.Empty);
-			else if (enState == RoundFormState.Minimized && m_enState != RoundFormState.Minimized)
+			// Minimized goes through the minimize button, and Normal from a minimized window
+			// restores it; between Normal and SemiMinimized the collapse button's toggle is used.
+			if (enState == RoundFormState.Minimized && m_enState != RoundFormState.Minimized)
+				lblMin_Click(lblMin, EventArgs.Empty);
+			else if (enState == RoundFormState.Normal && m_enState == RoundFormState.Minimized)
+			{
+				this.WindowState = FormWindowState.Normal;
+				if (WindowStateChanged != null)
+				{
+					m_enState = RoundFormState.Normal;
+					WindowStateChanged( m_enState);
+				}
+			}
+			else if (enState == RoundFormState.Normal && m_enState != RoundFormState.Normal)
 				lblMax_Click(lblMax, EventArgs.Empty);
 			else if (enState == RoundFormState.SemiMinimized && m_enState != RoundFormState.SemiMinimized)
 				lblMax_Click(lblMax, EventArgs.Empty);
@@ -518,9 +563,10 @@ namespace CyreZo
 		protected override void OnLoad(EventArgs e)
 		{
 			base.OnLoad (e);
-			// Loading may scale the form and then its children, so the buttons and the grip are
-			// placed again at the scaled size.
-			setControlButtons();
+			// Loading may scale the form and then its children, and the images may have been set
+			// since the last resize, so the outlines, the title bar, the buttons and the grip are
+			// placed again.
+			setFormRegion();
 			// Modal dialogs show no minimize or collapse button. The close button is hidden only
 			// when DialogWithoutClose is set before the form loads.
 			if (Modal)
@@ -543,6 +589,9 @@ namespace CyreZo
 		{
 			base.OnResize (e);
 			setFormRegion();
+			// The bottom image, the border and the bar follow the size, so all of the form is
+			// painted again.
+			Invalidate();
 		}
 
 		protected override void OnMouseDown(MouseEventArgs e)

@@ -450,11 +450,11 @@ namespace CyreZo
 					{
 						case ClockStates.Opening:
 							// Opening grows the window by the same amount it moves up, so the
-							// bottom edge stays put. It stops at rScreen.Height minus ActualHeight
+							// bottom edge stays put. It stops at rScreen.Bottom minus ActualHeight
 							// and snaps to the exact size.
-							if (this.Top-2 <= this.rScreen.Height - this.ActualHeight )
+							if (this.Top-2 <= this.rScreen.Bottom - this.ActualHeight )
 							{
-								this.Top = this.rScreen.Height- this.ActualHeight ;
+								this.Top = this.rScreen.Bottom- this.ActualHeight ;
 								this.Height = this.ActualHeight ;
 								this.ClockState = ClockStates.Showing ;
 								// C# has no octal literals, so 07 is seven. If no time was set,

@@ -52,11 +52,17 @@ namespace CyreZo.Tests
 		{
 			Form parent = new Form { IsMdiContainer = true, Size = new Size(600, 400) };
 			MDIClientForm child = new MDIClientForm { MdiParent = parent };
-			child.GetDimensions += delegate(out Rectangle rect) { rect = new Rectangle(10, 20, parent.Width / 2, parent.Height / 2); };
+			int calls = 0;
+			child.GetDimensions += delegate(out Rectangle rect) { calls++; rect = new Rectangle(10, 20, parent.Width / 2, parent.Height / 2); };
 			parent.Show();
 			child.Show();
 			parent.Size = new Size(500, 300);
 			Assert.Equal(new Rectangle(9, 19, 243, 143), child.Bounds);
+			// A closed child no longer follows its parent.
+			child.Close();
+			calls = 0;
+			parent.Size = new Size(600, 400);
+			Assert.Equal(0, calls);
 			parent.Close();
 		}
 

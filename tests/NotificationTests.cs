@@ -1,3 +1,4 @@
+using System;
 using System.Drawing;
 using System.Windows.Forms;
 using CyreZo;
@@ -11,6 +12,15 @@ namespace CyreZo.Tests
 		{
 			public Probe(bool blnStatus) : base(blnStatus) { }
 			public Rectangle[] Rows { get { return new[] { rCaptionTransport, rTitle, rCaptionVPN, rText }; } }
+			// Runs the slide-up, hold and slide-down cycle again over another working area.
+			public void Slide(Rectangle area)
+			{
+				rScreen = area;
+				SetBounds(area.Right - Width, area.Bottom, Width, 0);
+				IsNotificationShown = true;
+				ClockState = ClockStates.Opening;
+				viewTimer();
+			}
 			public Bitmap Draw()
 			{
 				Bitmap bmp = new Bitmap(NotificationImage.Width, NotificationImage.Height);
@@ -67,6 +77,18 @@ namespace CyreZo.Tests
 				Assert.InRange(bounds.Width, 159, 160);
 				Assert.InRange(bounds.Height, 119, 120);
 			}
+		}
+
+		[Fact]
+		public void HeldWindowMeetsTheBottomOfAWorkingAreaBelowTheTop()
+		{
+			Probe window = new Probe(false) { NotificationImage = White() };
+			window.ShowNotificationWindow("Title", "Body", 1);
+			// The highest the window goes is where it holds, at its full height of 120.
+			int top = int.MaxValue;
+			window.LocationChanged += delegate { top = Math.Min(top, window.Top); };
+			window.Slide(new Rectangle(0, 40, 1024, 600));
+			Assert.Equal(640, top + 120);
 		}
 
 		[Fact]

@@ -39,13 +39,18 @@ namespace CyreZo.Tests
 			Ui.Raise(max, "OnClick", EventArgs.Empty);
 			Assert.Equal(40, form.Height);
 			Assert.Equal(RoundFormState.SemiMinimized, form.StateOfForm);
-			Assert.True(close.Left < min.Left);
+			// Collapsed, the buttons run left to right, none over another and all inside the form.
+			Assert.True(close.Left >= 0 && close.Right <= min.Left && min.Right <= max.Left && max.Right <= form.Width);
 			form.setFormState(RoundFormState.Normal);
 			Assert.Equal(250, form.Height);
 			Assert.Equal(new[] { RoundFormState.SemiMinimized, RoundFormState.Normal }, states.ToArray());
 
-			Ui.Raise(min, "OnClick", EventArgs.Empty);
-			Assert.Equal(RoundFormState.Minimized, states[2]);
+			// Xvfb has no window manager to minimize a window, so the states and events tell.
+			form.setFormState(RoundFormState.Minimized);
+			Assert.Equal(RoundFormState.Minimized, form.StateOfForm);
+			form.setFormState(RoundFormState.Normal);
+			Assert.Equal(250, form.Height);
+			Assert.Equal(new[] { RoundFormState.SemiMinimized, RoundFormState.Normal, RoundFormState.Minimized, RoundFormState.Normal }, states.ToArray());
 			bool closed = false;
 			form.FormClosed += delegate { closed = true; };
 			Ui.Raise(close, "OnClick", EventArgs.Empty);
@@ -114,6 +119,25 @@ namespace CyreZo.Tests
 			Func<Color, bool> lime = c => c.G > 200 && c.R < 60;
 			Assert.True(lime(bmp.GetPixel(20, form.Height - 35)));
 			Assert.Equal(0, Ui.Count(bmp, new Rectangle(0, 0, form.Width, form.Height - 36), lime));
+		}
+
+		[Fact]
+		public void TitleBarCaptionAndBorderArePaintedWhereStated()
+		{
+			RoundForm form = new RoundForm { ImageTitleBar = Ui.Solid(Color.Blue, 10, 24), CaptionFont = new Font(FontFamily.GenericSansSerif, 10),
+				ForeColor = Color.White, Text = "WWWW", BorderColor = Color.Red, AllowResize = true, BorderFillColor = Color.Lime };
+			form.ShowResizeBorder = true;
+			form.Size = new Size(300, 250);
+			Bitmap bmp = Ui.Solid(Color.Black, form.Width, form.Height);
+			using (Graphics g = Graphics.FromImage(bmp))
+				Ui.Call(form, "OnPaint", new PaintEventArgs(g, new Rectangle(Point.Empty, bmp.Size)));
+			Assert.Equal(Color.Blue.ToArgb(), bmp.GetPixel(50, 20).ToArgb());
+			Assert.True(Ui.Count(bmp, new Rectangle(100, 0, 100, 24), c => c.R > 200 && c.B > 200) > 20);
+			Assert.Equal(Color.Red.ToArgb(), bmp.GetPixel(2, 120).ToArgb());
+			Assert.Equal(Color.Lime.ToArgb(), bmp.GetPixel(4, 120).ToArgb());
+			Assert.Equal(Color.Black.ToArgb(), bmp.GetPixel(150, 120).ToArgb());
+			RectangleF bar = (RectangleF)typeof(RoundForm).GetField("m_rctfBar", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form);
+			Assert.Equal(new RectangleF(0, 0, 300, 24), bar);
 		}
 
 		[Fact]
