@@ -429,16 +429,19 @@ namespace CyreZo
 		/// <param name="enState"></param>
 		public void setFormState(RoundFormState enState)
 		{
-			// Minimized goes through the minimize button, and Normal from a minimized window
-			// restores it; between Normal and SemiMinimized the collapse button's toggle is used.
+			// Minimized goes through the minimize button. Normal or SemiMinimized asked from a
+			// minimized window restores it, toggling the collapse when the height it had is not the
+			// one asked for; between Normal and SemiMinimized the collapse button's toggle is used.
 			if (enState == RoundFormState.Minimized && m_enState != RoundFormState.Minimized)
 				lblMin_Click(lblMin, EventArgs.Empty);
-			else if (enState == RoundFormState.Normal && m_enState == RoundFormState.Minimized)
+			else if (enState != RoundFormState.Minimized && m_enState == RoundFormState.Minimized)
 			{
 				this.WindowState = FormWindowState.Normal;
-				if (WindowStateChanged != null)
+				if ((enState == RoundFormState.SemiMinimized) != m_blnMin)
+					lblMax_Click(lblMax, EventArgs.Empty);
+				else if (WindowStateChanged != null)
 				{
-					m_enState = RoundFormState.Normal;
+					m_enState = enState;
 					WindowStateChanged( m_enState);
 				}
 			}

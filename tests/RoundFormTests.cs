@@ -51,6 +51,20 @@ namespace CyreZo.Tests
 			form.setFormState(RoundFormState.Normal);
 			Assert.Equal(250, form.Height);
 			Assert.Equal(new[] { RoundFormState.SemiMinimized, RoundFormState.Normal, RoundFormState.Minimized, RoundFormState.Normal }, states.ToArray());
+			// Collapsed before it was minimized, Normal brings it back at full height, and the
+			// toggle then collapses it again; SemiMinimized from minimized keeps it collapsed.
+			states.Clear();
+			form.setFormState(RoundFormState.SemiMinimized);
+			form.setFormState(RoundFormState.Minimized);
+			form.setFormState(RoundFormState.Normal);
+			Assert.Equal(250, form.Height);
+			Assert.Equal(RoundFormState.Normal, form.StateOfForm);
+			form.setFormState(RoundFormState.SemiMinimized);
+			Assert.Equal(40, form.Height);
+			form.setFormState(RoundFormState.Minimized);
+			form.setFormState(RoundFormState.SemiMinimized);
+			Assert.Equal(40, form.Height);
+			Assert.Equal(new[] { RoundFormState.SemiMinimized, RoundFormState.Minimized, RoundFormState.Normal, RoundFormState.SemiMinimized, RoundFormState.Minimized, RoundFormState.SemiMinimized }, states.ToArray());
 			bool closed = false;
 			form.FormClosed += delegate { closed = true; };
 			Ui.Raise(close, "OnClick", EventArgs.Empty);
