@@ -284,6 +284,7 @@ namespace CyreZo
 				// next repaint, which draws nothing while not animating.
 				g.FillRectangle(brush,this.ClientRectangle);
 				brush.Dispose();
+				g.Dispose();
 			}
 		}
 		/// <summary>
@@ -301,7 +302,9 @@ namespace CyreZo
 		/// <param name="state"></param>
 		private void OnAnimate(Object state)
 		{
-			this.Invalidate();
+			// The timer runs on a thread-pool thread, so the repaint is asked for on the UI thread.
+			if(this.IsHandleCreated)
+				this.BeginInvoke(new MethodInvoker(this.Invalidate));
 		}
 		/// <summary>
 		/// Handles the paint event.
@@ -354,8 +357,9 @@ namespace CyreZo
 					Application.DoEvents();
 				}
 				// The number of drawn dots grows by one each frame up to the maximum, then
-				// restarts at 1: with a maximum of 3 the frames draw 1, 2, 3, 1 dots.
-				if(m_intImgCtr==m_intMaxImgCount)
+				// restarts at 1: with a maximum of 3 the frames draw 1, 2, 3, 1 dots. A maximum that
+				// a resize dropped below the counter restarts it too.
+				if(m_intImgCtr>=m_intMaxImgCount)
 					m_intImgCtr=1;
 				else
 					m_intImgCtr++;
@@ -390,7 +394,7 @@ namespace CyreZo
 					Application.DoEvents();
 				}
 
-				if(m_intImgCtr==m_intMaxImgCount)
+				if(m_intImgCtr>=m_intMaxImgCount)
 					m_intImgCtr=1;
 				else
 					m_intImgCtr++;

@@ -59,7 +59,7 @@ namespace CyreZo
             get
             {return m_imglstSource;}
             set
-            {m_imglstSource=value;}
+            {m_imglstSource=value; m_intCurIndex=0;}
         }
 
 		/// <summary>
@@ -73,6 +73,7 @@ namespace CyreZo
 				{
 					components.Dispose();
 				}
+				m_tmrUpdate.Dispose();
 			}
 			base.Dispose( disposing );
 		}
@@ -130,9 +131,10 @@ namespace CyreZo
         /// </summary>
         private void OnUpdateImage(object state)
         {
-            // This runs on a thread-pool thread, not the UI thread. Invalidate only queues a
-            // repaint, and the frame change itself happens in OnPaint.
-            Invalidate();
+            // This runs on a thread-pool thread, not the UI thread, so the repaint is queued on the
+            // UI thread; the frame change itself happens in OnPaint.
+            if(IsHandleCreated)
+                BeginInvoke(new MethodInvoker(Invalidate));
         }
         protected override void OnPaint(PaintEventArgs e)
         {
@@ -142,7 +144,7 @@ namespace CyreZo
             if(m_imglstSource != null && m_imglstSource.Images.Count > 0 && m_blnAnimating)
             {
                 // The index only moves inside this branch, so it is still a valid index as long as
-                // the list keeps its size. It is not reset when ImageSource is replaced.
+                // the list keeps its size. Replacing ImageSource starts again at the first frame.
                 Image img = m_imglstSource.Images[m_intCurIndex];
                 e.Graphics.DrawImage(img, ClientRectangle, 0, 0, img.Width, img.Height, GraphicsUnit.Pixel);
                 // Every repaint moves to the next frame, not only timer ticks. A resize or an

@@ -113,8 +113,8 @@ namespace CyreZo
 		}
 
 		/// <summary>
-		/// This runs on a thread-pool thread, not on the UI thread, yet it sets the label text
-		/// directly.
+		/// The timer raises this on the UI thread once the control has a handle, since the
+		/// control is its synchronizing object.
 		/// </summary>
 		private void Timer_Elapsed(object sender, System.Timers.ElapsedEventArgs e)
 		{
@@ -122,8 +122,11 @@ namespace CyreZo
 			m_tmrFooter.Enabled = false;
 			lblFooter.Text = m_strCaption;
 			Application.DoEvents();
-			m_strCaption = m_strCaption.Substring(1) + m_strCaption.Substring(0,1);
-			m_tmrFooter.Enabled = true;
+			// An empty caption has nothing to rotate.
+			if (m_strCaption.Length > 0)
+				m_strCaption = m_strCaption.Substring(1) + m_strCaption.Substring(0,1);
+			// An endScroll that ran during DoEvents keeps the timer stopped.
+			m_tmrFooter.Enabled = m_blnScrolling;
 		}
 
 		public void beginScroll()
@@ -158,6 +161,7 @@ namespace CyreZo
 			// The timer starts at 200 ms; ScrollInterval only stores a value and never changes the
 			// timer.
 			m_tmrFooter = new System.Timers.Timer(200);
+			m_tmrFooter.SynchronizingObject = this;
 			m_tmrFooter.Elapsed += new System.Timers.ElapsedEventHandler(Timer_Elapsed);
 			lblFooter.TextAlign = ContentAlignment.MiddleCenter;
 			lblFooter.Font = Font;

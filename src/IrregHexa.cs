@@ -147,6 +147,7 @@ namespace CyreZo {
 				// Doubles '&' so the footer label prints it literally instead of taking it as a
 				// mnemonic prefix.
 				m_strFooter = value.Replace("&", "&&");
+				m_lblFooter.Text = m_strFooter;
 				// An empty footer only hides the label here; paintControlRegion shows it again
 				// once the text is non-empty.
 				if (m_strFooter == string.Empty) m_lblFooter.Visible = false;
@@ -256,7 +257,8 @@ namespace CyreZo {
 				intH = (rctTmp.X + m_intBarWidth); //this is the amount to move sideways (horizontal)
 				// Step height per bar; bar s is s*intV tall from the baseline j, so the bars rise
 				// left to right.
-				intV = rctTmp.Height / m_intMaxValue; //the amount to vertically move (vertical)
+				// A control too narrow for one bar has no bars to step, so it divides by 1.
+				intV = rctTmp.Height / Math.Max(m_intMaxValue, 1); //the amount to vertically move (vertical)
 				j = rctTmp.Y + rctTmp.Height - 2;
 
 				penBarWidth.Dispose();
@@ -292,11 +294,14 @@ namespace CyreZo {
 		#region Timer Methods
 
 		/// <summary>
-		/// Runs on a thread-pool thread from System.Timers.Timer. Each tick shows the text, then
-		/// rotates one character from the front to the back, so "abc" is followed by "bca".
+		/// Raised on the UI thread, the control being the timer's synchronizing object. Each tick
+		/// shows the text, then rotates one character from the front to the back, so "abc" is
+		/// followed by "bca".
 		/// </summary>
 		private void Timer_Elapsed(object sender, System.Timers.ElapsedEventArgs e) {
 			m_lblFooter.Text = m_strFooter;
+			// An empty footer has nothing to rotate.
+			if (m_strFooter.Length == 0) return;
 
 			string strTmp = m_strFooter.Substring(1);
 			string strChar = m_strFooter.Substring(0, 1);
@@ -332,6 +337,7 @@ namespace CyreZo {
 			this.m_strFooter = "";
 
 			this.m_tmrFooter = new System.Timers.Timer(this.m_dblInterval);
+			m_tmrFooter.SynchronizingObject = this;
 			m_tmrFooter.Elapsed += new System.Timers.ElapsedEventHandler(Timer_Elapsed);
 
 			m_lblFooter = new Label();

@@ -125,6 +125,8 @@ namespace CyreZo
 			m_clrBGChar = Color.Blue;
 			// Runs at a fixed 200 ms; ScrollInterval is stored but never passed to this timer.
 			m_tmrFooter = new System.Timers.Timer(200);
+			// The ticks are raised on the UI thread, which owns the label.
+			m_tmrFooter.SynchronizingObject = this;
 			m_tmrFooter.Elapsed+=new ElapsedEventHandler(Timer_Elapsed);
 			this.lblMessage.TextAlign = ContentAlignment.MiddleLeft;
 			this.lblMessage.Font = this.m_scrollTextFont;
@@ -396,13 +398,14 @@ namespace CyreZo
 			// The timer stops for the whole handler, so a slow tick, slowed further by DoEvents,
 			// cannot overlap the next Elapsed event.
 			this.m_tmrFooter.Enabled = false;
-			switch(m_scrollDirection)
+			// An empty caption has nothing to rotate, so it is only shown.
+			switch(m_strCaption.Length == 0 ? ZMScrollDirection.None : m_scrollDirection)
 			{
 				case ZMScrollDirection.RightToLeft:
 					lblMessage.Text = m_strCaption;
 					Application.DoEvents();
 					// Rotates one character from the front to the back, so the text moves left and
-					// the padding wraps round. Throws on an empty caption.
+					// the padding wraps round.
 					m_strCaption = m_strCaption.Substring(1) + m_strCaption.Substring(0,1);
 					break;
 				case ZMScrollDirection.LeftToRight:
@@ -422,7 +425,8 @@ namespace CyreZo
 					m_strCaption = m_strCaption.Substring(1) + m_strCaption.Substring(0,1);
 					break;
 			}
-			this.m_tmrFooter.Enabled = true;
+			// An endScroll that ran during DoEvents keeps the timer stopped.
+			this.m_tmrFooter.Enabled = this.m_blnScrolling;
 		}
 
 		private void InitializeComponent()
@@ -515,7 +519,7 @@ namespace CyreZo
 			int width = 0,  height = 0,x = 0, y = 0,ic=0;
 			// Same measured height used in the constructor; it sets the label height and is also
 			// taken off the window width.
-			ic = (int)this.CreateGraphics().MeasureString(("INDICATOR"), this.lblMessage.Font).Height;
+			ic = (int)g.MeasureString(("INDICATOR"), this.lblMessage.Font).Height;
 
 			//The width of ticker frame
 			x = (int) (base.ClientRectangle.X + intTitleWidth);

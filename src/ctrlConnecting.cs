@@ -18,7 +18,7 @@ namespace CyreZo
 		private Image lblBackImage;
 		private Font _lblfont=null;
 		private Color _lblbackcolor=Color.Transparent;
-		private Color _lblforecolor=Color.Transparent;
+		private Color _lblforecolor=SystemColors.ControlText;
 		private ContentAlignment _lblalignment=ContentAlignment.MiddleLeft;
 
 		public ctrlConnecting()

@@ -1,5 +1,6 @@
 using System;
 using System.Drawing;
+using System.Threading;
 using System.Windows.Forms;
 using CyreZo;
 using Xunit;
@@ -98,9 +99,44 @@ namespace CyreZo.Tests
 			Assert.Equal(10, Bars(hexa));
 
 			Label footer = Ui.Child<Label>(hexa);
+			Assert.Equal("a&&b", footer.Text);
 			Tick(hexa);
 			Tick(hexa);
 			Assert.Equal("&&ba", footer.Text);
+
+			// Too narrow for a single bar.
+			hexa.Width = 10;
+			Assert.Equal(0, hexa.MaximumBars);
+			Ui.Draw(hexa);
+		}
+
+		[Fact]
+		public void ScrollTimersTickOnTheUiThread()
+		{
+			int ui = Thread.CurrentThread.ManagedThreadId, ticks = 0, offThread = 0;
+			Form form = new Form { Size = new Size(400, 300) };
+			Indicator indicator = new Indicator { Size = new Size(150, 60), Caption = "Indicator" };
+			ZMTicker ticker = new ZMTicker { Top = 60, Size = new Size(300, 60), Caption = "Ticker", ScrollDirection = ZMScrollDirection.RightToLeft };
+			IrregHexa hexa = new IrregHexa { Top = 120, Size = new Size(150, 100), FooterCaption = "Hexa" };
+			form.Controls.AddRange(new Control[] { indicator, ticker, hexa });
+			foreach (Control control in form.Controls)
+				Ui.Child<Label>(control).TextChanged += delegate
+				{
+					ticks++;
+					if (Thread.CurrentThread.ManagedThreadId != ui)
+						offThread++;
+				};
+			form.Show();
+			indicator.beginScroll();
+			ticker.beginScroll();
+			hexa.beginTimer();
+			Ui.Pump(1000);
+			indicator.endScroll();
+			ticker.endScroll();
+			hexa.endTimer();
+			form.Close();
+			Assert.True(ticks >= 6);
+			Assert.Equal(0, offThread);
 		}
 	}
 }

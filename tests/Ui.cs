@@ -46,6 +46,13 @@ namespace CyreZo.Tests
 			return bmp;
 		}
 
+		/// <summary>Runs the message loop for a while, so that timers tick and windows paint.</summary>
+		public static void Pump(int milliseconds)
+		{
+			for (DateTime end = DateTime.Now.AddMilliseconds(milliseconds); DateTime.Now < end; Thread.Sleep(10))
+				Application.DoEvents();
+		}
+
 		/// <summary>Calls a protected or private method, as the framework or a timer would.</summary>
 		public static object Call(object target, string method, params object[] args)
 		{
