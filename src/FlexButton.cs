@@ -106,6 +106,7 @@ namespace CyreZo
                         break;
                 }
                 bText.Dispose();
+                strFormat.Dispose();
             }
             // In the Inactive state no border is drawn. Active uses a white fill with a border in
             // m_clrBorder, and Pressed swaps those two colours.
@@ -133,6 +134,7 @@ namespace CyreZo
                     cm.Matrix33 = 0.50f;
                     imAtt.SetColorMatrix(cm);
                     g.DrawImage(m_imgCaption, rcBox, 0, 0, m_imgCaption.Width, m_imgCaption.Height, GraphicsUnit.Pixel, imAtt);
+                    imAtt.Dispose();
                 }                    
             }
             // The focus rectangle uses the box after the margin was removed, so it surrounds the
@@ -193,15 +195,15 @@ namespace CyreZo
         }
         protected override void OnMouseEnter(EventArgs e)
         {
-            // The base handlers are not called here, so MouseEnter and MouseLeave events are never
-            // raised to subscribers of this control.
             m_enState = FlexButtonState.Active;
             Invalidate();
+            base.OnMouseEnter(e);
         }
         protected override void OnMouseLeave(EventArgs e)
         {
             m_enState = FlexButtonState.Inactive;
             Invalidate();
+            base.OnMouseLeave(e);
         }
         protected override void OnMouseDown(MouseEventArgs e)
         {

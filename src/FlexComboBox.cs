@@ -244,10 +244,11 @@ namespace CyreZo
                         br = new System.Drawing.Drawing2D.LinearGradientBrush(rcCombo, m_clrBGDropDown, m_clrBGDropDown2, 180, true);
                     else
                         br = new System.Drawing.Drawing2D.LinearGradientBrush(rcCombo, m_clrBGDropDown2, m_clrBGDropDown, 180, true);
-                    // A new rounded path is built for the fill and again for the outline, and
-                    // neither is disposed.
-                    g.FillPath(br, FuncLib.getRoundRectPath(rcCombo, 2));
-                    g.DrawPath(pnDropDown, FuncLib.getRoundRectPath(rcCombo, 2));
+                    // One rounded path serves the fill and the outline.
+                    System.Drawing.Drawing2D.GraphicsPath pthCombo = FuncLib.getRoundRectPath(rcCombo, 2);
+                    g.FillPath(br, pthCombo);
+                    g.DrawPath(pnDropDown, pthCombo);
+                    pthCombo.Dispose();
                     br.Dispose();
                     pnDropDown.Dispose();
                     // The arrow's height comes from the font height, not the control height. For a
@@ -309,9 +310,10 @@ namespace CyreZo
                         // With no selection, the text is drawn without a clipping rectangle, so a
                         // long Text can run under the drop-down button.
                         bText = new SolidBrush(m_clrSelFG);
-                        g.DrawString(Text, Font, bText, ClientRectangle.X + INT_DROPDOWN_HMARGIN, ClientRectangle.Y + INT_DROPDOWN_HMARGIN + 1, new StringFormat(StringFormatFlags.FitBlackBox));
+                        g.DrawString(Text, Font, bText, ClientRectangle.X + INT_DROPDOWN_HMARGIN, ClientRectangle.Y + INT_DROPDOWN_HMARGIN + 1, strFormat);
                         bText.Dispose();
                     }
+                    strFormat.Dispose();
                 }
                 else
                     pnDropDown.Dispose();
@@ -386,13 +388,15 @@ namespace CyreZo
                 if((e.State & DrawItemState.Selected) == DrawItemState.Selected)
                 {
                     Brush brText = new SolidBrush(m_clrSelFG);
-                    e.Graphics.DrawString(itDraw.ToString(), e.Font, brText, rcTextBounds, new StringFormat(StringFormatFlags.FitBlackBox));
+                    using (StringFormat strFormat = new StringFormat(StringFormatFlags.FitBlackBox))
+                        e.Graphics.DrawString(itDraw.ToString(), e.Font, brText, rcTextBounds, strFormat);
                     brText.Dispose();
                 }
                 else
                 {
                     Brush brText = new SolidBrush(ForeColor);
-                    e.Graphics.DrawString(itDraw.ToString(), e.Font, brText, rcTextBounds, new StringFormat(StringFormatFlags.FitBlackBox));
+                    using (StringFormat strFormat = new StringFormat(StringFormatFlags.FitBlackBox))
+                        e.Graphics.DrawString(itDraw.ToString(), e.Font, brText, rcTextBounds, strFormat);
                     brText.Dispose();
                 }
             }

@@ -122,6 +122,9 @@ namespace CyreZo
             foreach (MenuItem mnuItemSubItem in mnuItemRootMenu.MenuItems)
             {
                 mnuItemSubItem.OwnerDraw = true;
+                // Removed first, so an item shown again keeps a single handler of each.
+                mnuItemSubItem.DrawItem -= new DrawItemEventHandler(drawMenuItem);
+                mnuItemSubItem.MeasureItem -= new MeasureItemEventHandler(measureMenuItem);
                 mnuItemSubItem.DrawItem += new DrawItemEventHandler(drawMenuItem);
                 mnuItemSubItem.MeasureItem += new MeasureItemEventHandler(measureMenuItem);
                 if(mnuItemSubItem.MenuItems.Count>0)
@@ -176,6 +179,9 @@ namespace CyreZo
             for (int intCounter = 0; intCounter < MenuItems.Count; intCounter++)
             {
                 MenuItems[intCounter].OwnerDraw = true;
+                // Removed first, so every popup leaves a single handler of each.
+                MenuItems[intCounter].DrawItem -= new DrawItemEventHandler(drawMenuItem);
+                MenuItems[intCounter].MeasureItem -= new MeasureItemEventHandler(measureMenuItem);
                 MenuItems[intCounter].DrawItem += new DrawItemEventHandler(drawMenuItem);
                 MenuItems[intCounter].MeasureItem += new MeasureItemEventHandler(measureMenuItem);
                 if (MenuItems[intCounter].MenuItems.Count > 0)
@@ -259,8 +265,12 @@ namespace CyreZo
                 else
                     brsFont = new SolidBrush(Color.Gray);
                 // The text starts INT_SUBMENUDIFF (25) pixels to the right of the item's left
-                // edge, leaving that space free on the left.
-                EvDrawItems.Graphics.DrawString(getRealText(mnuMenuItem), m_fntMenu, brsFont, recBounds.Left + INT_SUBMENUDIFF, recBounds.Top +1);
+                // edge, leaving that space free on the left. An '&' underlines the next letter, as
+                // the item was measured.
+                StringFormat stfText = new StringFormat();
+                stfText.HotkeyPrefix = System.Drawing.Text.HotkeyPrefix.Show;
+                EvDrawItems.Graphics.DrawString(getRealText(mnuMenuItem), m_fntMenu, brsFont, recBounds.Left + INT_SUBMENUDIFF, recBounds.Top +1, stfText);
+                stfText.Dispose();
                 brsFont.Dispose();
             }
             else

@@ -170,7 +170,8 @@ namespace CyreZo
 				if (m_intImgWidth > 0 && fli.ItemImage != null)
 					e.Graphics.DrawImage(fli.ItemImage, new Rectangle(e.Bounds.X,e.Bounds.Y,m_intImgWidth,e.Bounds.Height), 
 						new Rectangle(0,0,fli.ItemImage.Width,fli.ItemImage.Height), GraphicsUnit.Pixel);
-				e.Graphics.DrawString(fli.ToString(),e.Font,Brushes.Black,(RectangleF)rect,new StringFormat(StringFormatFlags.FitBlackBox));
+				using (StringFormat sf = new StringFormat(StringFormatFlags.FitBlackBox))
+					e.Graphics.DrawString(fli.ToString(),e.Font,Brushes.Black,(RectangleF)rect,sf);
 			}
 		}
 

@@ -34,6 +34,8 @@ namespace CyreZo
 			get {return m_blnAutoSize;}
 			set  
 				{
+					// Turning auto-size off gives back the width recorded before auto-sizing.
+					if (m_blnAutoSize == true && value == false) Width = m_intOrigWidth;
 					m_blnAutoSize = value;
 					setButtonSize();
 				}
@@ -57,12 +59,12 @@ namespace CyreZo
 		public Image ImageOff
 		{
 			get {return m_imgOff;}
-			set  {m_imgOff = value;}
+			set  {m_imgOff = value; Invalidate();}
 		}
 		public Image ImageOn
 		{
 			get {return m_imgOn;}
-			set  {m_imgOn = value;}
+			set  {m_imgOn = value; Invalidate();}
 		}
 		public bool CaptionAtBottom
 		{
@@ -137,6 +139,7 @@ namespace CyreZo
 			txtRect.Height -= 2*FLT_PENWIDTH;
 			g.DrawString(m_strCaption,Font,txtBrush,txtRect,sf);
 			txtBrush.Dispose();
+			sf.Dispose();
 			// The focus rectangle is inset 4 px on every side, so it is 8 px smaller in each
 			// dimension.
 			if ((m_blnShowFocusRect == true) && (Focused == true))

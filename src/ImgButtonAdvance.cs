@@ -34,6 +34,8 @@ namespace CyreZo
 			get {return m_blnAutoSize;}
 			set  
 				{
+					// Turning auto-size off gives back the width recorded before auto-sizing.
+					if (m_blnAutoSize == true && value == false) Width = m_intOrigWidth;
 					m_blnAutoSize = value;
 					setButtonSize();
 				}
@@ -62,12 +64,12 @@ namespace CyreZo
 		public Image ImageOff
 		{
 			get {return m_imgOff;}
-			set  {m_imgOff = value;}
+			set  {m_imgOff = value; Invalidate();}
 		}
 		public Image ImageOn
 		{
 			get {return m_imgOn;}
-			set  {m_imgOn = value;}
+			set  {m_imgOn = value; Invalidate();}
 		}
 		public bool CaptionAtBottom
 		{
@@ -131,6 +133,7 @@ namespace CyreZo
 			txtRect.Height -= 2*FLT_PENWIDTH;
 			g.DrawString(m_strCaption,Font,txtBrush,txtRect,sf);
 			txtBrush.Dispose();
+			sf.Dispose();
 			if ((m_blnShowFocusRect == true) && (Focused == true))
 				ControlPaint.DrawFocusRectangle(e.Graphics, new Rectangle( ClientRectangle.Left+4,
 					ClientRectangle.Top+4,ClientRectangle.Width-8,ClientRectangle.Height-8) );

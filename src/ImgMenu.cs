@@ -130,27 +130,26 @@ namespace CyreZo
 			paintControlRegion(e);
 		}
 
-		/// <summary>
-		/// The base handlers are not called, so MouseEnter and MouseLeave subscribers receive no
-		/// events.
-		/// </summary>
 		protected override void OnMouseEnter(System.EventArgs e)
 		{
+			base.OnMouseEnter(e);
 			m_enState = ImgMenuState.PreActive;
 			Invalidate();
 		}
 
 		protected override void OnMouseLeave(System.EventArgs e)
 		{
+			base.OnMouseLeave(e);
 			m_enState = ImgMenuState.Inactive;
 			Invalidate();
 		}
 
 		/// <summary>
-		/// The base handler is not called, so Click subscribers are not notified.
+		/// Click subscribers are notified before the associated menu opens.
 		/// </summary>
 		protected override void OnClick(System.EventArgs e)
 		{
+			base.OnClick(e);
 			m_enState = ImgMenuState.Active;
 			Invalidate();
 			if (m_ctmenuAssoc != null)

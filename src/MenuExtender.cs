@@ -268,7 +268,8 @@ namespace CyreZo {
 			//end writing text
 
 			//if this IsParent then we need a picture at the right to show its a subMenu
-			if( menu.IsParent && m_icnSubMenu != null) g.DrawImage( m_icnSubMenu.ToBitmap(), rctTmp.Left + rctTmp.Width - 16, rctTmp.Top + ( rctTmp.Height - 16 ) / 2, 16, 16 );
+			if( menu.IsParent && m_icnSubMenu != null)
+				using( Bitmap bmpSubMenu = m_icnSubMenu.ToBitmap() ) g.DrawImage( bmpSubMenu, rctTmp.Left + rctTmp.Width - 16, rctTmp.Top + ( rctTmp.Height - 16 ) / 2, 16, 16 );
 
 			rctTmp.X += 1;// padding of one pixel on both sides
 			rctTmp.Width = m_intBarWidth - 2;

@@ -13,7 +13,8 @@ namespace CyreZo
 		{
 			SetStyle(ControlStyles.SupportsTransparentBackColor, true);
 			SetStyle(ControlStyles.DoubleBuffer, true);
-			SetStyle(ControlStyles.UserPaint, true);
+			// The native list draws its own items, so painting is left to it.
+			SetStyle(ControlStyles.UserPaint, false);
 			SetStyle(ControlStyles.AllPaintingInWmPaint, true);
 			SetStyle(ControlStyles.Selectable,true);			
 		}
@@ -29,8 +30,9 @@ namespace CyreZo
 		/// </summary>
 		protected override void OnPaint(PaintEventArgs e)
 		{
-			SolidBrush transparentColor = new SolidBrush(Color.Transparent);
-			e.Graphics.FillRegion(transparentColor, new Region (new Rectangle (this.Location.X ,this.Location.Y ,this.Width,this.Height)));
+			using (SolidBrush transparentColor = new SolidBrush(Color.Transparent))
+			using (Region rgnFill = new Region (new Rectangle (this.Location.X ,this.Location.Y ,this.Width,this.Height)))
+				e.Graphics.FillRegion(transparentColor, rgnFill);
 		}
 	}
 

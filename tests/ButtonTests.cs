@@ -16,6 +16,9 @@ namespace CyreZo.Tests
 			Point right = new Point(59, 25), left = new Point(0, 25);
 			Bitmap idle = Ui.Draw(button);
 			Assert.False(red(idle, right) || red(idle, left));
+			string events = "";
+			button.MouseEnter += delegate { events += "enter "; };
+			button.MouseLeave += delegate { events += "leave"; };
 			Ui.Raise(button, "OnMouseEnter", EventArgs.Empty);
 			Bitmap hover = Ui.Draw(button);
 			Assert.True(red(hover, right) && !red(hover, left));
@@ -24,6 +27,9 @@ namespace CyreZo.Tests
 			Assert.True(red(pressed, left) && !red(pressed, right));
 			Ui.Raise(button, "OnMouseUp", new MouseEventArgs(MouseButtons.Left, 1, 5, 5, 0));
 			Assert.True(red(Ui.Draw(button), right));
+			Ui.Raise(button, "OnMouseLeave", EventArgs.Empty);
+			Assert.False(red(Ui.Draw(button), right));
+			Assert.Equal("enter leave", events);
 		}
 
 		static int FirstBlueRow(FlexButton button)

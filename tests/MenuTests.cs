@@ -1,6 +1,8 @@
 using System;
+using System.ComponentModel;
 using System.Drawing;
 using System.IO;
+using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
 using CyreZo;
@@ -29,6 +31,27 @@ namespace CyreZo.Tests
 			return bmp;
 		}
 
+		// The handlers the menu itself holds on an item, read from the item's event list.
+		static int MenuHandlers(MenuItem item)
+		{
+			EventHandlerList events = (EventHandlerList)typeof(Component).GetProperty("Events", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(item);
+			int count = 0;
+			foreach (FieldInfo key in typeof(MenuItem).GetFields(BindingFlags.Static | BindingFlags.NonPublic))
+				if (key.FieldType == typeof(object) && events[key.GetValue(null)] != null)
+					count += events[key.GetValue(null)].GetInvocationList().Count(d => d.Target is FlexContextMenu);
+			return count;
+		}
+
+		// The rightmost column that holds dark ink.
+		static int InkRight(Bitmap bmp)
+		{
+			for (int x = bmp.Width - 1; x >= 0; x--)
+				for (int y = 0; y < bmp.Height; y++)
+					if (bmp.GetPixel(x, y).GetBrightness() < 0.5f)
+						return x;
+			return -1;
+		}
+
 		[Fact]
 		public void FlexContextMenuOwnerDrawsEveryItem()
 		{
@@ -36,7 +59,14 @@ namespace CyreZo.Tests
 			MenuItem open = menu.MenuItems.Add("Open");
 			MenuItem separator = menu.MenuItems.Add("-");
 			MenuItem deep = menu.MenuItems.Add("More").MenuItems.Add("Deep");
+			MenuItem mnemonic = menu.MenuItems.Add("&W");
+			MenuItem plain = menu.MenuItems.Add("W");
 			Ui.Call(menu, "OnPopup", EventArgs.Empty);
+			Ui.Call(menu, "OnPopup", EventArgs.Empty);
+			Assert.Equal(2, MenuHandlers(open));
+			Assert.Equal(2, MenuHandlers(deep));
+			// The '&' marks the letter it precedes; it is not drawn.
+			Assert.InRange(InkRight(Draw(mnemonic, DrawItemState.None)) - InkRight(Draw(plain, DrawItemState.None)), -2, 2);
 			Assert.True(deep.OwnerDraw);
 			Assert.Equal(23, Height(open));
 			Assert.Equal(1, Height(separator));
@@ -84,8 +114,13 @@ namespace CyreZo.Tests
 			// Showing a context menu blocks until it closes; its Popup event proves it was shown.
 			context.Popup += delegate { throw new OperationCanceledException("shown"); };
 			Assert.NotEqual(Color.Red.ToArgb(), Ui.Draw(menu).GetPixel(0, 12).ToArgb());
+			string events = "";
+			menu.MouseEnter += delegate { events += "enter "; };
+			menu.Click += delegate { events += "click"; };
+			Ui.Raise(menu, "OnMouseEnter", EventArgs.Empty);
 			TargetInvocationException shown = Assert.Throws<TargetInvocationException>(() => Ui.Raise(menu, "OnClick", EventArgs.Empty));
 			Assert.IsType<OperationCanceledException>(shown.InnerException);
+			Assert.Equal("enter click", events);
 			Bitmap bmp = Ui.Draw(menu);
 			Assert.Equal(Color.Red.ToArgb(), bmp.GetPixel(0, 12).ToArgb());
 			Assert.Equal(Color.Red.ToArgb(), bmp.GetPixel(58, 12).ToArgb());
