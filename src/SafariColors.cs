@@ -149,8 +149,14 @@ namespace CyreZo
 			XmlTextWriter txtWriter=new XmlTextWriter(System.IO.Path.Combine(strPath, "Colors.xml"),System.Text.Encoding.UTF8);
 			System.Xml.Serialization.XmlSerializer ser = new System.Xml.Serialization.XmlSerializer(typeof(SafariColors));
 
-			ser.Serialize(txtWriter, ss);
-			txtWriter.Close();
+			try
+			{
+				ser.Serialize(txtWriter, ss);
+			}
+			finally
+			{
+				txtWriter.Close();
+			}
 		}
 		#endregion
 	}

@@ -199,12 +199,18 @@ namespace CyreZo
 		internal static void serializeObject(string strPath, SafariImages ss)
 		{			
 			// Creates or overwrites "Images.xml" in UTF8 with a byte order mark. If Serialize
-			// throws, the writer is not closed and the file may be left partly written.
+			// throws, the writer is still closed, and the file may be left partly written.
 			XmlTextWriter txtWriter=new XmlTextWriter(System.IO.Path.Combine(strPath, "Images.xml"),System.Text.Encoding.UTF8);
 			System.Xml.Serialization.XmlSerializer ser = new System.Xml.Serialization.XmlSerializer(typeof(SafariImages));
 
-			ser.Serialize(txtWriter, ss);
-			txtWriter.Close();
+			try
+			{
+				ser.Serialize(txtWriter, ss);
+			}
+			finally
+			{
+				txtWriter.Close();
+			}
 		}
 		#endregion
 	}

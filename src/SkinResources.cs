@@ -144,43 +144,43 @@ namespace CyreZo
 			try
 			{
 				// Loading the cached images is part of the same try block as reading the
-				// description. A missing or unreadable image file throws, and the whole images
-				// description is then replaced by defaults.
+				// description. A missing or unreadable image file leaves only its own image null;
+				// a description too short for the slots below is replaced by defaults.
 				m_siImages = SafariImages.deserializeObject(m_strSkinSource);
 				// Image.FromFile keeps the file open for as long as the Image exists. Skin image
 				// files loaded here stay locked until DisposeSkin runs.
-				m_imgBackTitleBar = Image.FromFile(Path.Combine(m_strSkinImageSource,m_siImages.m_simgArrImages[0].m_strSrc));
-				m_imgMinOff = Image.FromFile(Path.Combine(m_strSkinImageSource,m_siImages.m_simgArrImages[1].m_strSrc));
-				m_imgMinOn = Image.FromFile(Path.Combine(m_strSkinImageSource,m_siImages.m_simgArrImages[2].m_strSrc));
-				m_imgMaxOff1 = Image.FromFile(Path.Combine(m_strSkinImageSource,m_siImages.m_simgArrImages[3].m_strSrc));
-				m_imgMaxOn1 = Image.FromFile(Path.Combine(m_strSkinImageSource,m_siImages.m_simgArrImages[4].m_strSrc));
-				m_imgMinOff2 = Image.FromFile(Path.Combine(m_strSkinImageSource,m_siImages.m_simgArrImages[5].m_strSrc));
-				m_imgMinOn2 = Image.FromFile(Path.Combine(m_strSkinImageSource,m_siImages.m_simgArrImages[6].m_strSrc));
-				m_imgCloseOff = Image.FromFile(Path.Combine(m_strSkinImageSource,m_siImages.m_simgArrImages[7].m_strSrc));
-				m_imgCloseOn = Image.FromFile(Path.Combine(m_strSkinImageSource,m_siImages.m_simgArrImages[8].m_strSrc));
+				m_imgBackTitleBar = loadImage(0);
+				m_imgMinOff = loadImage(1);
+				m_imgMinOn = loadImage(2);
+				m_imgMaxOff1 = loadImage(3);
+				m_imgMaxOn1 = loadImage(4);
+				m_imgMinOff2 = loadImage(5);
+				m_imgMinOn2 = loadImage(6);
+				m_imgCloseOff = loadImage(7);
+				m_imgCloseOn = loadImage(8);
 				// Slot 9 is skipped in this list. IMAGES_RESIZECONTROL loads slot 9 fresh on each
 				// read.
-				m_imgButtonOff = Image.FromFile(Path.Combine(m_strSkinImageSource,m_siImages.m_simgArrImages[10].m_strSrc));
-				m_imgButtonOn = Image.FromFile(Path.Combine(m_strSkinImageSource,m_siImages.m_simgArrImages[11].m_strSrc));
+				m_imgButtonOff = loadImage(10);
+				m_imgButtonOn = loadImage(11);
 				// Slots 83 to 86 are read here, so an images description shorter than 87 entries
 				// falls back to defaults at startup.
-				m_up = Image.FromFile(Path.Combine(m_strSkinImageSource, m_siImages.m_simgArrImages[83].m_strSrc));
-				m_down = Image.FromFile(Path.Combine(m_strSkinImageSource, m_siImages.m_simgArrImages[84].m_strSrc));
-				m_greyup = Image.FromFile(Path.Combine(m_strSkinImageSource, m_siImages.m_simgArrImages[85].m_strSrc));
-				m_greydown = Image.FromFile(Path.Combine(m_strSkinImageSource, m_siImages.m_simgArrImages[86].m_strSrc));
-				m_offline = Image .FromFile (Path.Combine (m_strSkinImageSource ,m_siImages.m_simgArrImages[90].m_strSrc));
-				m_online = Image .FromFile (Path.Combine (m_strSkinImageSource ,m_siImages.m_simgArrImages[91].m_strSrc ));
-				ZM_online = Image .FromFile (Path.Combine(m_strSkinImageSource, m_siImages.m_simgArrImages[92].m_strSrc));
-				ZM_offline = Image .FromFile (Path.Combine(m_strSkinImageSource, m_siImages.m_simgArrImages[93].m_strSrc));
-				ZM_locator_off = Image .FromFile (Path.Combine(m_strSkinImageSource, m_siImages.m_simgArrImages[94].m_strSrc));
-				ZM_locator_on = Image.FromFile (Path.Combine(m_strSkinImageSource, m_siImages.m_simgArrImages[95].m_strSrc));
-				m_detectingnetworks = Image.FromFile (Path.Combine(m_strSkinImageSource, m_siImages.m_simgArrImages[96].m_strSrc));
-				m_notconnected = Image.FromFile (Path.Combine(m_strSkinImageSource, m_siImages.m_simgArrImages[97].m_strSrc));
-				m_connected = Image.FromFile (Path.Combine(m_strSkinImageSource, m_siImages.m_simgArrImages[98].m_strSrc));
+				m_up = loadImage(83);
+				m_down = loadImage(84);
+				m_greyup = loadImage(85);
+				m_greydown = loadImage(86);
+				m_offline = loadImage(90);
+				m_online = loadImage(91);
+				ZM_online = loadImage(92);
+				ZM_offline = loadImage(93);
+				ZM_locator_off = loadImage(94);
+				ZM_locator_on = loadImage(95);
+				m_detectingnetworks = loadImage(96);
+				m_notconnected = loadImage(97);
+				m_connected = loadImage(98);
 				// This is the highest slot touched while loading, so the images description must
 				// have at least 100 entries to be kept. Higher slots are only checked when their
 				// property is read.
-				m_loginfo = Image.FromFile (Path.Combine(m_strSkinImageSource, m_siImages.m_simgArrImages[99].m_strSrc));
+				m_loginfo = loadImage(99);
 			}
 			catch (Exception)
 			{
@@ -199,6 +199,24 @@ namespace CyreZo
 			// successfully, so a successful read is re-serialised in its current form.
 			if (wroteSkinFile == true)
 				writeSkin();
+		}
+
+		/// <summary>
+		/// Loads the image that one slot of the images description names. A file that is missing
+		/// or unreadable gives null, so the other images still load; a slot the description does
+		/// not have throws.
+		/// </summary>
+		private Image loadImage(int intSlot)
+		{
+			string strFile = Path.Combine(m_strSkinImageSource, m_siImages.m_simgArrImages[intSlot].m_strSrc);
+			try
+			{
+				return Image.FromFile(strFile);
+			}
+			catch
+			{
+				return null;
+			}
 		}
 
 		/// <summary>
@@ -229,7 +247,7 @@ namespace CyreZo
 		}
 
 		/// <summary>
-		/// Releases the description objects and the cached window images. Callers must not use the
+		/// Releases the description objects and the cached images. Callers must not use the
 		/// disposed images after this call.
 		/// </summary>
 		public void DisposeSkin()
@@ -237,25 +255,36 @@ namespace CyreZo
 			try
 			{
 				// The description objects are released before the cached images. An exception from
-				// any step stops the remaining steps and reaches the caller.
+				// any step stops the remaining steps and reaches the caller. An image that did not
+				// load is null and is skipped.
 				m_siImages.unloadImages();
 				m_scColors.unloadColors();
 				m_sfFonts.unloadFonts();
-				m_imgBackTitleBar.Dispose();
-				m_imgCloseOff.Dispose();
-				m_imgCloseOn.Dispose();
-				m_imgMaxOff1.Dispose();
-				m_imgMaxOn1.Dispose();
-				m_imgMinOff.Dispose();
-				m_imgMinOff2.Dispose();
-				m_imgMinOn.Dispose();
-				m_imgMinOn2.Dispose();
-				m_offline.Dispose();
-				m_online.Dispose();
-				ZM_online.Dispose();
-				ZM_offline.Dispose();
-				ZM_locator_on.Dispose();
-				ZM_locator_off.Dispose();
+				m_imgBackTitleBar?.Dispose();
+				m_imgCloseOff?.Dispose();
+				m_imgCloseOn?.Dispose();
+				m_imgMaxOff1?.Dispose();
+				m_imgMaxOn1?.Dispose();
+				m_imgMinOff?.Dispose();
+				m_imgMinOff2?.Dispose();
+				m_imgMinOn?.Dispose();
+				m_imgMinOn2?.Dispose();
+				m_offline?.Dispose();
+				m_online?.Dispose();
+				ZM_online?.Dispose();
+				ZM_offline?.Dispose();
+				ZM_locator_on?.Dispose();
+				ZM_locator_off?.Dispose();
+				m_imgButtonOff?.Dispose();
+				m_imgButtonOn?.Dispose();
+				m_up?.Dispose();
+				m_down?.Dispose();
+				m_greyup?.Dispose();
+				m_greydown?.Dispose();
+				m_detectingnetworks?.Dispose();
+				m_notconnected?.Dispose();
+				m_connected?.Dispose();
+				m_loginfo?.Dispose();
 			}
 			catch
 			{

@@ -69,5 +69,22 @@ namespace CyreZo.Tests
 			Assert.Equal(34, written.Split(new[] { "<Color " }, StringSplitOptions.None).Length - 1);
 			Assert.Contains("PanelHeader", written);
 		}
+
+		[Fact]
+		public void AMissingImageFileLeavesOnlyItsOwnImageEmpty()
+		{
+			string dir = TestSkin.CopyTo("image");
+			string file = Path.Combine(dir, "Images.xml");
+			File.WriteAllText(file, File.ReadAllText(file).Replace("Id=\"MinimizedOff\" Src=\"blank.png\"", "Id=\"MinimizedOff\" Src=\"missing.png\""));
+			SkinResources skin = (SkinResources)Activator.CreateInstance(typeof(SkinResources),
+				BindingFlags.NonPublic | BindingFlags.Instance, null, new object[] { dir }, null);
+
+			Assert.Null(skin.IMAGES_MINIMIZED_OFF);
+			Assert.NotNull(skin.IMAGES_CLOSEOFF);
+			Assert.NotNull(skin.IMAGES_UP);
+			// The skin's own description is kept, not replaced by defaults.
+			Assert.Contains("missing.png", File.ReadAllText(file));
+			skin.DisposeSkin();
+		}
 	}
 }
