@@ -71,7 +71,8 @@ namespace CyreZo
 			set 
 			{
 				m_strCaption = value;
-				Invalidate();
+				// The caption strip takes height from the boxes.
+				calcMaxSize();
 			}
 		}
 
@@ -241,6 +242,9 @@ namespace CyreZo
 		{
 			int intTemp, intMod;
 			int HeightRect = ClientRectangle.Height;
+			// A caption keeps the strip at the bottom that OnPaint reserves for it.
+			if (m_strCaption != null && m_strCaption.Length>0 )
+				HeightRect -= (int)(this.Font.GetHeight()+10);
 			// A box taller than the client area still counts as one box.
 			if (this.m_intHeight > HeightRect)
 				intTemp = 1;
@@ -305,10 +309,10 @@ namespace CyreZo
 				format.Alignment = StringAlignment.Near;
 				format.LineAlignment = StringAlignment.Far; 
 				format.Trimming = StringTrimming.EllipsisCharacter ;
-				// Zero draws every caption at line height, stacked upward from the bottom.
-				// Otherwise only the first ShowCaptions entries are spread over the available
-				// height.
-				if (m_intShowCaptions <= 0)
+				// Zero, or a value no longer below the number of captions, draws every caption at
+				// line height, stacked upward from the bottom. Otherwise only the first
+				// ShowCaptions entries are spread over the available height.
+				if (m_intShowCaptions <= 0 || m_intShowCaptions >= m_arrlstCaptions.Count)
 				{
 					fltHeight = this.Font.GetHeight (e.Graphics);
 					rtF = new RectangleF();

@@ -62,6 +62,7 @@ namespace CyreZo
 				{
 					components.Dispose();
 				}
+				toolTip.Dispose();
 			}
 			base.Dispose( disposing );
 		}
@@ -343,8 +344,9 @@ namespace CyreZo
 				StringFormat strFmt = new StringFormat();
 				strFmt.Alignment = StringAlignment.Near;
 				// Always drawn in black, regardless of ForeColor.
-				g.DrawString(m_strTitle, this.Font, new SolidBrush(Color.Black), 
+				g.DrawString(m_strTitle, this.Font, Brushes.Black, 
 					titleRect, strFmt);
+				strFmt.Dispose();
 			}
 
 			this.lblConnect.Top = 0;

@@ -27,8 +27,8 @@ namespace CyreZo
 		{
 			// This call is required by the Windows.Forms Designer.
 			InitializeComponent();
-			// The tooltip is created outside the components container, so Dispose does not release
-			// it.
+			// The tooltip is created outside the components container, so Dispose releases it
+			// itself.
 			cntrlToolTip = new System.Windows.Forms.ToolTip();
 		}
 
@@ -38,8 +38,11 @@ namespace CyreZo
 		protected override void Dispose( bool disposing )
 		{
 			if( disposing )
+			{
 				if(components != null)
 					components.Dispose();
+				cntrlToolTip.Dispose();
+			}
 
 			base.Dispose( disposing );
 		}

@@ -36,6 +36,12 @@ namespace CyreZo.Tests
 			Assert.Equal(10, LitBoxes(bar));
 			bar.MaximumValue = 50;
 			Assert.Equal(50, bar.CurrentValue);
+
+			// A caption takes its strip from the boxes, and every box still shows.
+			bar.Height = 100;
+			bar.Caption = "Load";
+			Assert.Equal(bar.CurrentBoxes, LitBoxes(bar));
+			Assert.True(bar.MaximumBoxes < 5);
 		}
 
 		[Fact]
@@ -49,6 +55,12 @@ namespace CyreZo.Tests
 			System.Func<Color, bool> ink = c => c.GetBrightness() < 0.4f;
 			Assert.True(Ui.Count(bmp, new Rectangle(0, 0, 80, 80), ink) > 10);
 			Assert.True(Ui.Count(bmp, new Rectangle(0, 85, 120, 15), ink) > 10);
+
+			// Fewer captions than ShowCaptions asks for draws them all one line high.
+			bar.Captions.Add("Mid");
+			bar.ShowCaptions = 2;
+			bar.Captions = new System.Collections.ArrayList { "Only" };
+			Ui.Draw(bar);
 		}
 	}
 }
