@@ -267,7 +267,9 @@ namespace CyreZo {
 
 			headerPath.Dispose();
 
-			pevent.Graphics.FillPath(new LinearGradientBrush(rectFill, ClientRegionColor, ClientRegionColor, LinearGradientMode.Vertical), GetBodyPath());
+			using (LinearGradientBrush gbb = new LinearGradientBrush(rectFill, ClientRegionColor, ClientRegionColor, LinearGradientMode.Vertical))
+			using (GraphicsPath bodyPath = GetBodyPath())
+				pevent.Graphics.FillPath(gbb, bodyPath);
 		}
 
 		protected System.Drawing.Drawing2D.GraphicsPath GetHeaderPath() {

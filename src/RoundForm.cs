@@ -286,7 +286,11 @@ namespace CyreZo
 			}
 
 			// Both paths are rebuilt on every resize so that they follow the current size and
-			// collapsed state.
+			// collapsed state; the previous ones are released.
+			if (m_gpthForm != null)
+				m_gpthForm.Dispose();
+			if (m_gpthInner != null)
+				m_gpthInner.Dispose();
 			m_gpthForm = FuncLib.getRectPath(rctForm, 0);
 			m_gpthInner = FuncLib.getRectPath(rctInner, 0);
 			// The title bar runs across the top of the form, as high as its image; with no image
@@ -297,6 +301,7 @@ namespace CyreZo
 				m_rctfBar = RectangleF.Empty;
 
 			setControlButtons();
+			gph.Dispose();
 		}
 
 		private void setControlButtons()
@@ -459,6 +464,8 @@ namespace CyreZo
 					components.Dispose();
 				if (m_gpthForm != null)
 					m_gpthForm.Dispose();
+				if (m_gpthInner != null)
+					m_gpthInner.Dispose();
 			}
 			base.Dispose( disposing );
 		}

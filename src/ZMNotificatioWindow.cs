@@ -336,8 +336,14 @@ namespace CyreZo
 			Rectangle rFrom = new Rectangle(0,0,NotificationImage.Width,NotificationImage.Height );
 			pth = FuncLib.getRoundRectPath (rFrom,15);
 			// The region is rebuilt from the image bounds on every paint, so the window shape
-			// follows the current image.
-			this.Region = new Region (pth);
+			// follows the current image. It is set only when it differs from the current one,
+			// since setting a region repaints the window.
+			Region rgnImage = new Region (pth);
+			pth.Dispose ();
+			if (this.Region != null && this.Region.Equals (rgnImage, e.Graphics))
+				rgnImage.Dispose ();
+			else
+				this.Region = rgnImage;
 			GraphicsUnit gru = GraphicsUnit.Pixel;
 			e.Graphics.CompositingQuality = CompositingQuality.HighQuality;
 			e.Graphics.DrawImage (NotificationImage , rFrom,2,2,NotificationImage.Width 

@@ -70,6 +70,10 @@ namespace CyreZo.Tests
 			Bitmap bmp = window.Draw();
 			foreach (Rectangle row in window.Rows)
 				Assert.True(HasInk(bmp, row));
+			// A repaint keeps the region: setting one would repaint the window again.
+			Region region = window.Region;
+			window.Draw();
+			Assert.Same(region, window.Region);
 			using (Graphics g = window.CreateGraphics())
 			{
 				RectangleF bounds = window.Region.GetBounds(g);
