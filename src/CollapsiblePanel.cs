@@ -287,6 +287,8 @@ namespace CyreZo
 			Graphics g=this.CreateGraphics();
 			
 			Rectangle rectClient=this.ClientRectangle;
+			GraphicsPath gpthOld=m_gpthCtrl;
+			Region rgnOld=this.Region;
 
 			// Any shape value outside these four leaves m_gpthCtrl holding the previous path, so
 			// the region keeps its last outline.
@@ -305,10 +307,16 @@ namespace CyreZo
 			// The region clips both painting and mouse hits to the shape, so corners outside a
 			// rounded path neither draw nor take clicks.
 			this.Region=new Region(m_gpthCtrl);
+			// The outline and region they replace are released.
+			if(gpthOld!=null && gpthOld!=m_gpthCtrl)
+				gpthOld.Dispose();
+			if(rgnOld!=null)
+				rgnOld.Dispose();
 
 			Pen pen=new Pen(m_clrBorder,FLT_PENWIDTH);
 			g.DrawPath(pen,m_gpthCtrl);
 			pen.Dispose();
+			g.Dispose();
 			// Buttons are repositioned after every region change because their Top and Left depend
 			// on the current client size.
 			this.setControlButtons();
@@ -335,6 +343,7 @@ namespace CyreZo
 			// The border is redrawn last so it lies over the caption image.
 			g.DrawPath(pen,m_gpthCtrl);
 			pen.Dispose();
+			g.Dispose();
 		}
 		/// <summary>
 		/// Collapses the panel to its caption only height.

@@ -94,6 +94,8 @@ namespace CyreZo
 			// The width is one pixel narrower than the control, while the height is the full
 			// height.
 			Rectangle rectRegion = new Rectangle(ClientRectangle.Left,ClientRectangle.Top,this.Width - 1,this.Height);
+			GraphicsPath gpthOld = m_gpthControl;
+			Region rgnOld = this.Region;
 			
 			if (m_enShape == FlexInfoPanelShape.Rect)
 			{
@@ -125,6 +127,11 @@ namespace CyreZo
 				m_gpthControl = FuncLib.getRoundRectPath(rectRegion,INT_ROUND_RADIUS);
 			}
 			this.Region = new Region(m_gpthControl);
+			// The outline and region they replace are released.
+			if (gpthOld != null)
+				gpthOld.Dispose();
+			if (rgnOld != null)
+				rgnOld.Dispose();
 		}
 		#endregion
 
@@ -170,6 +177,7 @@ namespace CyreZo
 				
 				e.Graphics.SmoothingMode = System.Drawing.Drawing2D.SmoothingMode.HighQuality;
 				e.Graphics.FillRectangle(lgbCaptionArea,rectCaptionArea);
+				lgbCaptionArea.Dispose();
 				e.Graphics.DrawImage(m_imgCaptionDraw, rectImage, 0, 0, w, h, GraphicsUnit.Pixel);
 
 				if (m_strCaption != "")
@@ -183,6 +191,8 @@ namespace CyreZo
 					rect = new Rectangle(3,rectDraw.Y + m_intImageMargin + h + m_intTopImageMargin,m_intImageWidth,rectDraw.Bottom - m_intImageMargin);
 					e.Graphics.DrawString(m_strCaption, fntCaption ,sbrCaption,rect, sfrmt);
 					sbrCaption.Dispose();
+					sfrmt.Dispose();
+					fntCaption.Dispose();
 				}
 			}
 

@@ -67,6 +67,8 @@ namespace CyreZo
 			// The outline is inset by one pixel on each side, so the 2 pixel border stays inside
 			// the control edge.
 			Rectangle rectRegion = new Rectangle(ClientRectangle.Left+1,ClientRectangle.Top+1,this.Width-2,this.Height-2);
+			GraphicsPath gpthOld = this.m_gpthControl;
+			Region rgnOld = this.Region;
 			
 			if(this.m_enShape == FlexLabelShape.Rectangle)
 			{
@@ -86,6 +88,11 @@ namespace CyreZo
 				this.m_gpthControl = FuncLib.getTopRoundRectPath(rectRegion ,m_intRadius );
 			}
 			this.Region = new Region(this.m_gpthControl);
+			// The outline and region they replace are released.
+			if (gpthOld != null && gpthOld != this.m_gpthControl)
+				gpthOld.Dispose();
+			if (rgnOld != null)
+				rgnOld.Dispose();
 		}
 		#endregion
 		#region Component Designer generated code

@@ -51,6 +51,8 @@ namespace CyreZo
             //create the graphics path for the control region
             //width is one pixel less to prevent the border line from being drawn outside the clientarea
             Rectangle rctSource = new Rectangle(ClientRectangle.Left, ClientRectangle.Top, Width - 1, Height);
+            GraphicsPath gpthOld = m_gpthControl;
+            Region rgnOld = Region;
             // A shape value outside the four cases leaves the previous path in place, and the
             // Region is rebuilt from that older path.
             switch (m_enShape)
@@ -76,6 +78,11 @@ namespace CyreZo
             // Region keeps its own copy of the path data, so the path can still be stroked in
             // OnPaint after this.
             Region = new Region(m_gpthControl);
+            // The outline and region they replace are released.
+            if (gpthOld != null && gpthOld != m_gpthControl)
+                gpthOld.Dispose();
+            if (rgnOld != null)
+                rgnOld.Dispose();
         }
 
         #endregion
@@ -481,9 +488,9 @@ namespace CyreZo
 															new PointF(rctSource.X + intRadius, rctSource.Y + intImageMargin)}
                 );
             gpthSource.AddLine(rctSource.X + intRadius, rctSource.Y + intImageMargin, rctSource.X + intImageWidth, rctSource.Y + intImageMargin);
-            // This last segment begins above the rectangle (Y - radius) and ends at Y - margin;
-            // closing the figure runs back down the same vertical line.
-            gpthSource.AddLine(rctSource.X + intImageWidth, rctSource.Y - intRadius, rctSource.X + intImageWidth, rctSource.Y - intImageMargin);
+            // This last segment runs back up the image width's vertical to where the first curve
+            // began, which closes the notch.
+            gpthSource.AddLine(rctSource.X + intImageWidth, rctSource.Y + intImageMargin, rctSource.X + intImageWidth, rctSource.Y + intRadius);
 
 
             gpthSource.CloseFigure();
@@ -510,9 +517,8 @@ namespace CyreZo
                 rctSource.X, rctSource.Bottom - 1 - intImageMargin);
             gpthSource.AddLine(rctSource.X, rctSource.Bottom - 1 - intImageMargin, rctSource.X, rctSource.Y + intImageMargin);
             gpthSource.AddLine(rctSource.X, rctSource.Y + intImageMargin, rctSource.X + intImageWidth, rctSource.Y + intImageMargin);
-            // Like the rounded version, this ends with a segment above rctSource.Y, so AddLine
-            // also adds the connecting line to it.
-            gpthSource.AddLine(rctSource.X + intImageWidth, rctSource.Y, rctSource.X + intImageWidth, rctSource.Y - intImageMargin);
+            // Like the rounded version, this ends with the segment back up to the first point.
+            gpthSource.AddLine(rctSource.X + intImageWidth, rctSource.Y + intImageMargin, rctSource.X + intImageWidth, rctSource.Y);
 
             gpthSource.CloseFigure();
             return gpthSource;
@@ -606,6 +612,8 @@ namespace CyreZo
                 arrReg = grphObject.MeasureCharacterRanges(strText, fntObject, recBoundSize, strfmtText);
                 // Rounded to whole pixels, so the result may be half a pixel off either way.
                 recGetBound = System.Drawing.Rectangle.Round(arrReg[0].GetBounds(grphObject));
+                arrReg[0].Dispose();
+                strfmtText.Dispose();
 
                 sizTextSize = new Size(recGetBound.Width, recGetBound.Height);
             }
