@@ -31,7 +31,7 @@ namespace CyreZo
 			}
 			float fltBarLeft = leftMargin + fltLeftText;
 			float fltBarSpace = Math.Max(0, Width - fltBarLeft - fltRightText - rightMargin);
-			float fltRowHeight = Math.Min(MAX_BAR_HIGHT, (Height - topMargin - bottomMargin) / bars.Count);
+			float fltRowHeight = Math.Min(MAX_BAR_HEIGHT, (Height - topMargin - bottomMargin) / bars.Count);
 
 			if (bardraw == null || bardraw.Length != bars.Count)
 			{

@@ -16,7 +16,7 @@ namespace CyreZo
 			int defaultToolTipAutoPopDelay;
 
 			private const float MAX_ANGLE	= 360;
-			private const float MAX_BAR_HIGHT = 30;
+			private const float MAX_BAR_HEIGHT = 30;
 			private int intMaxValue;
 			private float leftMargin;
 			private float rightMargin;
@@ -262,7 +262,7 @@ namespace CyreZo
 			static string ttext;
 			ToolTip tp = new ToolTip();
 
-			public BarDraw( Graphics graphics, Pen pen, SolidBrush sb,float x,float y, float width, float hight, string tooltip)
+			public BarDraw( Graphics graphics, Pen pen, SolidBrush sb,float x,float y, float width, float height, string tooltip)
 			{
 				SetStyle(ControlStyles.UserPaint, true) ;
 				SetStyle(ControlStyles.AllPaintingInWmPaint, true);
@@ -270,18 +270,18 @@ namespace CyreZo
 				SetStyle(ControlStyles.ResizeRedraw, true) ;
 				// This draws onto whatever Graphics the caller passes in, not onto this label's
 				// own surface. The tooltip is what belongs to the label.
-				graphics.FillRectangle(sb,x,y,width,hight);
-				graphics.DrawRectangle(pen,x,y,width,hight);
+				graphics.FillRectangle(sb,x,y,width,height);
+				graphics.DrawRectangle(pen,x,y,width,height);
 				ttext = tooltip;
 				tp.SetToolTip(this,ttext);
 				Refresh();
 			} 
-			public void DrawBar( Graphics graphics, Pen pen, SolidBrush sb,int x,int y, int width, int hight, string tooltip)
+			public void DrawBar( Graphics graphics, Pen pen, SolidBrush sb,int x,int y, int width, int height, string tooltip)
 			{
 				// The tooltip text is stored here but not handed to the ToolTip again, so the
 				// tooltip keeps the text it was given in the constructor.
-				graphics.FillRectangle(sb,x,y,width,hight);
-				graphics.DrawRectangle(pen,x,y,width,hight);
+				graphics.FillRectangle(sb,x,y,width,height);
+				graphics.DrawRectangle(pen,x,y,width,height);
 				ttext = tooltip;
 				Refresh();
 			} 

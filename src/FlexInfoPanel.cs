@@ -142,22 +142,22 @@ namespace CyreZo
 			// image is set; a caption text alone draws nothing.
 			if (m_imgCaptionDraw != null)
 			{
-				int n = 0; 
+				int intImageLeft = 0; 
 				int h = this.m_imgCaptionDraw.Height;
 				int w = this.m_imgCaptionDraw.Width;
 				
 				// A narrower image is centred in the image column. For example, a 32 pixel image
-				// in a 48 pixel column gets n = (48 - 32) / 2 = 8. A wider image is cropped to the
-				// column width from its left edge.
+				// in a 48 pixel column gets intImageLeft = (48 - 32) / 2 = 8. A wider image is
+				// cropped to the column width from its left edge.
 				if (w < m_intImageWidth)
 				{
-					n = m_intImageWidth - w;
-					n = n/2;
+					intImageLeft = m_intImageWidth - w;
+					intImageLeft = intImageLeft/2;
 				}
 				else
 				{
 					w = m_intImageWidth;
-					n = 0;
+					intImageLeft = 0;
 				}
 			
 				// The image height is capped so the image fits between the two margins. For
@@ -166,7 +166,7 @@ namespace CyreZo
 					h = (this.Height - (2 * m_intImageMargin));
 
 				Rectangle rectDraw = ClientRectangle;
-				Rectangle rectImage = new Rectangle(n, rectDraw.Y + m_intImageMargin + m_intTopImageMargin, w, h);
+				Rectangle rectImage = new Rectangle(intImageLeft, rectDraw.Y + m_intImageMargin + m_intTopImageMargin, w, h);
 				Rectangle rect;
 
 				// The gradient strip is the image margin plus 38 pixels wide, whatever

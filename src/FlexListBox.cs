@@ -116,9 +116,9 @@ namespace CyreZo
 			{
 				// IndexFromPoint returns -1 when the point is below the last item, so the
 				// selection is left unchanged there.
-				int n = this.IndexFromPoint(e.X,e.Y); 
-				if (n >= 0 & n !=this.SelectedIndex)
-					this.SelectedIndex = n; 
+				int intIndex = this.IndexFromPoint(e.X,e.Y); 
+				if (intIndex >= 0 & intIndex !=this.SelectedIndex)
+					this.SelectedIndex = intIndex; 
 			}
 			base.OnMouseMove (e);
 		}

@@ -230,12 +230,12 @@ namespace CyreZo
 			{
 				// The caption image starts at one quarter of the width and is three quarters wide,
 				// leaving the left quarter free for the dots.
-				int intLefDot = (int) rect.Width/4;
+				int intLeftDot = (int) rect.Width/4;
 				if (m_imgCaption != null)
 					if (Enabled)
-						g.DrawImage(m_imgCaption,new Rectangle(intLefDot,INT_MARGIN,intLefDot*3,(int)(rect.Height-txtSize.Height)),0,0,m_imgCaption.Width,m_imgCaption.Height,GraphicsUnit.Pixel);
+						g.DrawImage(m_imgCaption,new Rectangle(intLeftDot,INT_MARGIN,intLeftDot*3,(int)(rect.Height-txtSize.Height)),0,0,m_imgCaption.Width,m_imgCaption.Height,GraphicsUnit.Pixel);
 					else
-						g.DrawImage(m_imgCaption,new Rectangle(intLefDot,INT_MARGIN,intLefDot*3,(int)(rect.Height-txtSize.Height)),0,0,m_imgCaption.Width,m_imgCaption.Height,GraphicsUnit.Pixel,imgattr);
+						g.DrawImage(m_imgCaption,new Rectangle(intLeftDot,INT_MARGIN,intLeftDot*3,(int)(rect.Height-txtSize.Height)),0,0,m_imgCaption.Width,m_imgCaption.Height,GraphicsUnit.Pixel,imgattr);
 			}
 			else
 			{

@@ -190,11 +190,11 @@ namespace CyreZo {
 
 		private void paintControlRegion(PaintEventArgs e) {
 			Graphics g;
-			GraphicsPath m;
+			GraphicsPath gpthHexagon;
 			Rectangle rctTmp;
 			Pen penBorder, penBarWidth;
 			Brush brushFill, brushFillBar;
-			int i, j, h, s;
+			int i, intBaseline, intExtraWidth, intBar;
 			int intFooterAllocate = INT_FOOTER_HEIGHT;
 			int intCaptionHeight = INT_FOOTER_HEIGHT;
 			int intV, intH;
@@ -218,8 +218,8 @@ namespace CyreZo {
 			penBorder = new Pen(m_clrBorder, 1);
 			penBarWidth = new Pen(m_clrBar, m_intBarWidth);
 			brushFill = new SolidBrush(m_clrFill);
-			m = FuncLib.getIrregHexagonPath(rctTmp, INT_RADIUS, intFooterAllocate - 2);
-			g.DrawPath(penBorder, m);
+			gpthHexagon = FuncLib.getIrregHexagonPath(rctTmp, INT_RADIUS, intFooterAllocate - 2);
+			g.DrawPath(penBorder, gpthHexagon);
 
 			sizCaption = g.MeasureString(m_strCaption, Font);
 			intCaptionHeight = (int)sizCaption.Height;
@@ -253,35 +253,35 @@ namespace CyreZo {
 
 			brushFillBar = new SolidBrush(m_clrFillBar);
 			if (m_imgCaption == null) {
-				s = 1;
+				intBar = 1;
 				intH = (rctTmp.X + m_intBarWidth); //this is the amount to move sideways (horizontal)
-				// Step height per bar; bar s is s*intV tall from the baseline j, so the bars rise
-				// left to right.
+				// Step height per bar; bar intBar is intBar*intV tall from intBaseline, so the bars
+				// rise left to right.
 				// A control too narrow for one bar has no bars to step, so it divides by 1.
 				intV = rctTmp.Height / Math.Max(m_intMaxValue, 1); //the amount to vertically move (vertical)
-				j = rctTmp.Y + rctTmp.Height - 2;
+				intBaseline = rctTmp.Y + rctTmp.Height - 2;
 
 				penBarWidth.Dispose();
 				penBarWidth = new Pen(Color.Black, 1);
 				if (intLeaveFront > 0) {
-					s++;
+					intBar++;
 					intH += (intLeaveFront * m_intBarWidth * 2);
 				}
 
-				// s starts at 1, or 2 once front bars are skipped; either way intCurBars bars
+				// intBar starts at 1, or 2 once front bars are skipped; either way intCurBars bars
 				// are drawn, CurrentBars less LeaveBars.
-				for (i = s + intCurBars; s < i; s++, intH += m_intBarWidth * 2) {
-					g.FillRectangle(brushFillBar, intH, j - (s * intV), m_intBarWidth, j - (j - (s * intV)));
-					g.DrawRectangle(penBarWidth, intH, j - (s * intV), m_intBarWidth, j - (j - (s * intV)));
+				for (i = intBar + intCurBars; intBar < i; intBar++, intH += m_intBarWidth * 2) {
+					g.FillRectangle(brushFillBar, intH, intBaseline - (intBar * intV), m_intBarWidth, intBaseline - (intBaseline - (intBar * intV)));
+					g.DrawRectangle(penBarWidth, intH, intBaseline - (intBar * intV), m_intBarWidth, intBaseline - (intBaseline - (intBar * intV)));
 				}
 			} else {
 				i = 10;
-				// h is the width beyond a square; taking it off and shifting by h/2 centres a
-				// square-ish image, with i=10 trimming 5 pixels at top and bottom.
-				h = rctTmp.Width - rctTmp.Height;
+				// intExtraWidth is the width beyond a square; taking it off and shifting by half of
+				// it centres a square-ish image, with i=10 trimming 5 pixels at top and bottom.
+				intExtraWidth = rctTmp.Width - rctTmp.Height;
 				rctTmp.Height = rctTmp.Height - i;
-				rctTmp.Width = rctTmp.Width - h;
-				rctTmp.Offset(h / 2, i / 2);
+				rctTmp.Width = rctTmp.Width - intExtraWidth;
+				rctTmp.Offset(intExtraWidth / 2, i / 2);
 				g.DrawImage(m_imgCaption, rctTmp, 0, 0, m_imgCaption.Width, m_imgCaption.Height, GraphicsUnit.Pixel);
 			}
 			brushFillBar.Dispose();

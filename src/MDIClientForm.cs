@@ -53,14 +53,14 @@ namespace CyreZo {
 			}
 		}
 
-		private System.Drawing.Color capitonBackgroundColor;
+		private System.Drawing.Color captionBackgroundColor;
 
 		public Color CaptionBackgroundColor {
 			get {
-				return capitonBackgroundColor;
+				return captionBackgroundColor;
 			}
 			set {
-				capitonBackgroundColor = value;
+				captionBackgroundColor = value;
 				Invalidate();
 			}
 		}
@@ -185,7 +185,7 @@ namespace CyreZo {
 
 			this.formShape = MDIClientFormShape.Normal;
 
-			this.capitonBackgroundColor = System.Drawing.Color.White;
+			this.captionBackgroundColor = System.Drawing.Color.White;
 
 			this.captionProperty = MDIClientCaptionProperty.CaptionisText;
 			this.captionText = "Test";

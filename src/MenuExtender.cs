@@ -204,7 +204,7 @@ namespace CyreZo {
 			bool blnSelected = ( e.State & DrawItemState.Selected ) == DrawItemState.Selected;
 			bool blnEnabled;
 			Graphics g = e.Graphics;
-			Rectangle rctBound, rctTmp, _r;
+			Rectangle rctBound, rctTmp, rctDraw;
 			rctTmp = rctBound = e.Bounds;
 			blnEnabled = menu.Enabled;
 
@@ -225,12 +225,12 @@ namespace CyreZo {
 			if( blnSelected == false || blnEnabled == false ) {
 				brushBG = new SolidBrush(this.m_clrBar);
 				//Lets find the rectangle on the right side.
-				_r = new Rectangle( rctBound.X, rctBound.Y, this.m_intBarWidth, rctBound.Height );
-				g.FillRectangle( brushBG, _r );
+				rctDraw = new Rectangle( rctBound.X, rctBound.Y, this.m_intBarWidth, rctBound.Height );
+				g.FillRectangle( brushBG, rctDraw );
 				brushBG.Dispose();
 			}
 
-			//now Draw the Blue Rectangle border around the menu item i.e. _r stands for Round rectangle
+			//now Draw the Blue Rectangle border around the menu item
 			penSelBorder = new Pen( this.m_clrSelBorder );
 
 			// Disabled items use gray text whatever colours are configured; only a selected
@@ -238,10 +238,10 @@ namespace CyreZo {
 			if( blnEnabled == true ) {
 				//Lets fill the rectangle.
 				if( blnSelected == true ){
-					_r = rctBound;
-					_r.Width -= 1;
-					_r.Height -= 1;
-					g.DrawRectangle( penSelBorder, _r );
+					rctDraw = rctBound;
+					rctDraw.Width -= 1;
+					rctDraw.Height -= 1;
+					g.DrawRectangle( penSelBorder, rctDraw );
 					brushBG = new SolidBrush(this.m_clrSelText);
 				} else {
 					brushBG = new SolidBrush(this.m_clrText);

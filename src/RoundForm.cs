@@ -648,7 +648,7 @@ namespace CyreZo
 					// Windows treat the press as a press on that border or corner, so the system
 					// runs its own resize loop for this borderless form.
 					Win32_API.ReleaseCapture();
-					Win32_API.SendMessage(this.Handle, Win32_API.WM_NCHITTEST, nHTValue, IntPtr.Zero);
+					Win32_API.SendMessage(this.Handle, Win32_API.WM_NCLBUTTONDOWN, nHTValue, IntPtr.Zero);
 				}
 				else
 				{
@@ -669,7 +669,7 @@ namespace CyreZo
 						// HTCAPTION lets Windows move the window as if its real caption had been
 						// pressed.
 						nHTValue = Win32_API.INT_HITTEST_CAPTION;
-						Win32_API.SendMessage(this.Handle, Win32_API.WM_NCHITTEST, nHTValue, IntPtr.Zero);
+						Win32_API.SendMessage(this.Handle, Win32_API.WM_NCLBUTTONDOWN, nHTValue, IntPtr.Zero);
 					}
 				}
 			}
@@ -686,7 +686,7 @@ namespace CyreZo
 					m_blnDrag = true;
 					Win32_API.ReleaseCapture();
 					int nHTValue = Win32_API.INT_HITTEST_CAPTION;
-					Win32_API.SendMessage(this.Handle, Win32_API.WM_NCHITTEST, nHTValue, IntPtr.Zero);
+					Win32_API.SendMessage(this.Handle, Win32_API.WM_NCLBUTTONDOWN, nHTValue, IntPtr.Zero);
 				}
 			}
 		}

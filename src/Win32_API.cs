@@ -20,12 +20,12 @@ namespace CyreZo
         public const int INT_HITTEST_CAPTION = 0x02;
 
         /// <summary>
-        /// 0xA1 is the value sent, together with HTCAPTION, after ReleaseCapture to start a window
-        /// drag.
+        /// Sent, together with a hit-test code, after ReleaseCapture to start a window drag or
+        /// resize.
         /// </summary>
-        public const int WM_NCHITTEST = 0x00A1;
+        public const int WM_NCLBUTTONDOWN = 0x00A1;
         public const int WM_ACTIVATE = 0x0006;
-        public const int WA_INTACTIVE = 0;
+        public const int WA_INACTIVE = 0;
         public const int WA_ACTIVE = 1;
         public const int WA_CLICKACTIVE = 2;
         // W-API declarations

@@ -21,8 +21,8 @@ namespace CyreZo
 		private System.Drawing.Image backgrndImage;
 		private string _toolTip;
 		private string m_strTitle;
-		private float intTitleWidth;
-		private float intTitleHeight;
+		private float m_fltTitleWidth;
+		private float m_fltTitleHeight;
 
         private System.ComponentModel.Container components = null;
 		private ZMStatusType m_status;
@@ -324,21 +324,21 @@ namespace CyreZo
 			g.SmoothingMode = SmoothingMode.AntiAlias;
 
 			// Reset on every paint so an empty title leaves no stale width for the label position.
-			intTitleWidth = 0;
-			intTitleHeight = 0;
+			m_fltTitleWidth = 0;
+			m_fltTitleHeight = 0;
 			if (m_strTitle != null && m_strTitle != "")
 			{
 				//SizeF the string
 				SizeF strfSize = g.MeasureString(m_strTitle, this.Font);
-				intTitleWidth = strfSize.Width;
-				intTitleHeight = strfSize.Height;
+				m_fltTitleWidth = strfSize.Width;
+				m_fltTitleHeight = strfSize.Height;
 
 				//calc rect to display
 				float x = this.ClientRectangle.X;
 				// Centres the title vertically. Height/2 is integer division, so height 48 with
 				// text height 13 gives y = 24 - 6.5 = 17.5.
 				float y = this.ClientRectangle.Height/2 - strfSize.Height /2;
-				RectangleF titleRect =new RectangleF(x, y, intTitleWidth, intTitleHeight);
+				RectangleF titleRect =new RectangleF(x, y, m_fltTitleWidth, m_fltTitleHeight);
 
 				//get string fmt
 				StringFormat strFmt = new StringFormat();
@@ -352,7 +352,7 @@ namespace CyreZo
 			this.lblConnect.Top = 0;
 			// Places the label just right of the title, so a width of 45.7 becomes Left 45. With
 			// no title it sits at 0.
-			this.lblConnect.Left = (int)intTitleWidth;
+			this.lblConnect.Left = (int)m_fltTitleWidth;
 			this.lblConnect.Height = this.ClientRectangle.Height;
 		}
 

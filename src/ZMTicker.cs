@@ -76,8 +76,8 @@ namespace CyreZo
 		private GraphicsPath m_gpthControl = null;
 
 		// required members for painting foreground items correctly with regard to sliding text
-		private float intTitleWidth;
-		private float intTitleHeight ;
+		private float m_fltTitleWidth;
+		private float m_fltTitleHeight ;
 
 		private Color m_titleColor;
 		private Color m_scrollTextColor;
@@ -89,7 +89,7 @@ namespace CyreZo
 		private Image m_imgIbuttonOn ;
 		private Image m_imgIbuttonOff;
 		private ImgButton imgInfoButton;
-		private int imgIbuttonWidth;
+		private int m_intIbuttonWidth;
 
 		private System.ComponentModel.Container components;
 		#endregion Data Members
@@ -494,19 +494,19 @@ namespace CyreZo
 
 			// we set up these values as zero by default, because we don't know
 			// what lies ahead for us.
-			intTitleWidth = intTitleHeight = 0;
-			imgIbuttonWidth = 0;
+			m_fltTitleWidth = m_fltTitleHeight = 0;
+			m_intIbuttonWidth = 0;
 
 			// if the title has a value
 			if (this.m_strTitle != null && this.m_strTitle !="" )
 			{
 				SizeF szTitle = g.MeasureString(this.m_strTitle, this.Font);
-				intTitleWidth = szTitle.Width ;
-				intTitleHeight = szTitle.Height ;
+				m_fltTitleWidth = szTitle.Width ;
+				m_fltTitleHeight = szTitle.Height ;
 				float fx,fy ;
 				fx = base.ClientRectangle.X ;
 				fy = base.ClientRectangle.Height / 2 - szTitle.Height/2;
-				RectangleF title = new RectangleF(fx, fy, this.intTitleWidth, this.intTitleHeight);
+				RectangleF title = new RectangleF(fx, fy, this.m_fltTitleWidth, this.m_fltTitleHeight);
 
 				StringFormat stringFormat = new StringFormat();
 				stringFormat.Alignment = StringAlignment.Near;
@@ -516,20 +516,20 @@ namespace CyreZo
 			}
 
 
-			int width = 0,  height = 0,x = 0, y = 0,ic=0;
+			int width = 0,  height = 0,x = 0, y = 0,intIndicatorHeight=0;
 			// Same measured height used in the constructor; it sets the label height and is also
 			// taken off the window width.
-			ic = (int)g.MeasureString(("INDICATOR"), this.lblMessage.Font).Height;
+			intIndicatorHeight = (int)g.MeasureString(("INDICATOR"), this.lblMessage.Font).Height;
 
 			//The width of ticker frame
-			x = (int) (base.ClientRectangle.X + intTitleWidth);
+			x = (int) (base.ClientRectangle.X + m_fltTitleWidth);
 			y = base.ClientRectangle.Y + 5 ;
 			// Example: a 312-wide client with a 40-pixel title and a 12-pixel indicator height
 			// gives 312 - 40 - 2 - 12 = 258.
-			width = base.ClientRectangle.Width - (int)this.intTitleWidth - INT_MARGIN - ic;
+			width = base.ClientRectangle.Width - (int)this.m_fltTitleWidth - INT_MARGIN - intIndicatorHeight;
 			height = base.ClientRectangle.Height - 10 ;
 				
-			Rectangle m = new System.Drawing.Rectangle(x, y, width, height);
+			Rectangle rctWindow = new System.Drawing.Rectangle(x, y, width, height);
 		
 			Pen p = new Pen(this.m_containerBorderColor, FLT_PENWIDTH);
 
@@ -544,18 +544,18 @@ namespace CyreZo
 			{
 				case ZMTickerShape.Rect:
 					m_gpthControl = new GraphicsPath();
-					m_gpthControl.AddRectangle(m);
+					m_gpthControl.AddRectangle(rctWindow);
 					break;
 
 				case ZMTickerShape.RoundRect:
-					m_gpthControl = FuncLib.getRoundRectPath(m, INT_ROUND_RADIUS);
+					m_gpthControl = FuncLib.getRoundRectPath(rctWindow, INT_ROUND_RADIUS);
 					break;
 			}
 			e.Graphics.DrawPath(p, m_gpthControl);
 			e.Graphics.FillPath(b, m_gpthControl);
 
 			if (this.m_imgMessagebox != null)
-				e.Graphics.DrawImage(this.m_imgMessagebox ,m);
+				e.Graphics.DrawImage(this.m_imgMessagebox ,rctWindow);
 
 			b.Dispose();
 			p.Dispose();
@@ -564,14 +564,14 @@ namespace CyreZo
 			this.lblMessage.Left = x;
 			// Centres the label vertically inside the message window, offset by 2 pixels for the
 			// border pen.
-			this.lblMessage.Top = y + 2 + (height - y - ic)/2;
+			this.lblMessage.Top = y + 2 + (height - y - intIndicatorHeight)/2;
 			this.lblMessage.Width = width;
-			this.lblMessage.Height = ic;
+			this.lblMessage.Height = intIndicatorHeight;
 
 			this.imgInfoButton.Width = this.imgInfoButton.Height = 24 ;
 			// Placed at the client width minus the title width, so its left edge moves in as the
 			// title grows.
-			this.imgInfoButton.Left = (int)(base.ClientRectangle.Width - (int)this.intTitleWidth) ;
+			this.imgInfoButton.Left = (int)(base.ClientRectangle.Width - (int)this.m_fltTitleWidth) ;
 			this.imgInfoButton.Top = (int)(base.ClientRectangle.Y + 5);
 		}
 
@@ -609,7 +609,7 @@ namespace CyreZo
 		protected override void OnResize(EventArgs e)
 		{
 			base.OnResize(e);
-			this.lblMessage.Left = base.ClientRectangle.X + (int)intTitleWidth;
+			this.lblMessage.Left = base.ClientRectangle.X + (int)m_fltTitleWidth;
 			this.lblMessage.Top = base.ClientRectangle.Y + 5;
 			// The fixed 130 is only a first guess; the next paint sets the width again from the
 			// window geometry.
