@@ -298,11 +298,11 @@ namespace CyreZo
 				m_gpthCtrl.AddRectangle(rectClient);
 			}
 			else if(m_enShape==FlexPanelShape.TopRoundRect)
-				m_gpthCtrl=FuncLib.getTopRoundRectPath(rectClient,7);
+				m_gpthCtrl=FuncLib.getTopRoundRectPath(rectClient,INT_ROUND_RADIUS);
 			else if(m_enShape==FlexPanelShape.RoundRect)
-				m_gpthCtrl=FuncLib.getRoundRectPath(rectClient,7);
+				m_gpthCtrl=FuncLib.getRoundRectPath(rectClient,INT_ROUND_RADIUS);
 			else if(m_enShape==FlexPanelShape.BottomRoundRect)
-				m_gpthCtrl=FuncLib.getBottomRoundRectPath(rectClient,7);
+				m_gpthCtrl=FuncLib.getBottomRoundRectPath(rectClient,INT_ROUND_RADIUS);
 
 			// The region clips both painting and mouse hits to the shape, so corners outside a
 			// rounded path neither draw nor take clicks.

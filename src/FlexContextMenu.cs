@@ -143,7 +143,7 @@ namespace CyreZo
             // A tab is added only when the item shows a non-None shortcut. The separator check
             // then compares this extended text, so such an item is never taken as "-".
             if (mnuMenuItem.ShowShortcut && mnuMenuItem.Shortcut != Shortcut.None)
-                strRealText += Convert.ToChar(9);
+                strRealText += '\t';
             return strRealText;
         }
 		#endregion Custom Properties		

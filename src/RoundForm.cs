@@ -618,27 +618,27 @@ namespace CyreZo
 				if ( e.X > 0 && e.X < INT_RESIZE_SENSITIVITY)
 				{
 					if ( e.Y > 0 && e.Y < INT_RESIZE_SENSITIVITY )				// upper left
-						nHTValue = 13;	// hit test constant in (int) HTTOPLEFT
+						nHTValue = Win32_API.INT_HITTEST_TOP_LEFT;
 					else if (e.Y > (this.Height - (INT_RESIZE_SENSITIVITY)) && e.Y < this.Height)				// lower left
-						nHTValue = 16;	// hit test constant in (int) HTBOTTOMLEFT 
+						nHTValue = Win32_API.INT_HITTEST_BOTTOM_LEFT;
 					else																// left
-						nHTValue = 10;	// hit test constant in (int) HTLEFT
+						nHTValue = Win32_API.INT_HITTEST_LEFT;
 				}
 
-				else if ( e.X > (this.Width - 3) && e.X < this.Width)
+				else if ( e.X > (this.Width - INT_RESIZE_SENSITIVITY) && e.X < this.Width)
 				{
 					if ( e.Y > 0 && e.Y < INT_RESIZE_SENSITIVITY)				// upper right
-						nHTValue = 14;	// hit test constant in (int) HTTOPRIGHT
+						nHTValue = Win32_API.INT_HITTEST_TOP_RIGHT;
 					else if (e.Y > (this.Height - (INT_RESIZE_SENSITIVITY)) && e.Y < this.Height)				// lower right
-						nHTValue = 17;	// hit test constant in (int) HTBOTTOMRIGHT 
+						nHTValue = Win32_API.INT_HITTEST_BOTTOM_RIGHT;
 					else																// right
-						nHTValue = 11;	// hit test constant in (int) HTRIGHT
+						nHTValue = Win32_API.INT_HITTEST_RIGHT;
 				}
 
 				else if ( e.Y > 0 && e.Y < INT_RESIZE_SENSITIVITY)					// top
-					nHTValue = 12;	// hit test constant in (int) HTTOP
+					nHTValue = Win32_API.INT_HITTEST_TOP;
 				else if (e.Y > (this.Height - (INT_RESIZE_SENSITIVITY)) && e.Y < this.Height)					// bottom
-					nHTValue = 15;	// hit test constant in (int) HTBOTTOM
+					nHTValue = Win32_API.INT_HITTEST_BOTTOM;
 
 				// Zero means the press was not on an edge, so it may still start a drag from the
 				// title area.
@@ -714,7 +714,7 @@ namespace CyreZo
 					else
 						this.Cursor = Cursors.SizeWE;
 				}
-				else if ( e.X > (this.Width - 3) && e.X < this.Width)
+				else if ( e.X > (this.Width - INT_RESIZE_SENSITIVITY) && e.X < this.Width)
 				{
 					if ( e.Y > 0 && e.Y < INT_RESIZE_SENSITIVITY)
 						this.Cursor = Cursors.SizeNESW;

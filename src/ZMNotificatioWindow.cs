@@ -463,11 +463,10 @@ namespace CyreZo
 								this.Top = this.rScreen.Bottom- this.ActualHeight ;
 								this.Height = this.ActualHeight ;
 								this.ClockState = ClockStates.Showing ;
-								// C# has no octal literals, so 07 is seven. If no time was set,
-								// the hold is seven steps of 500 ms in status mode (3.5 s) or 1000
-								// ms in message mode (7 s).
+								// If no time was set, the hold is seven steps of 500 ms in status
+								// mode (3.5 s) or 1000 ms in message mode (7 s).
 								if (this.notificationDisplayTime == 0)
-									this.notificationDisplayTime = 07;
+									this.notificationDisplayTime = 7;
 								for (; i < this.notificationDisplayTime; i++)
 								{
 									Application.DoEvents ();
