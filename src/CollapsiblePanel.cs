@@ -255,8 +255,8 @@ namespace CyreZo
 		{
 			// Both buttons are a square one caption high, so with INT_CAPTION_HEIGHT 20 each is 20
 			// wide and 19 tall, leaving room for the 1-pixel top margin inside the caption strip.
-			int intLabelWidth=m_FlexLabelCollapse.Width=m_FlexLabelDropDown.Width=INT_CAPTION_HEIGHT;
-			int intLabelHeight=m_FlexLabelDropDown.Height=m_FlexLabelCollapse.Height=INT_CAPTION_HEIGHT-1;
+			m_FlexLabelCollapse.Width=m_FlexLabelDropDown.Width=INT_CAPTION_HEIGHT;
+			m_FlexLabelDropDown.Height=m_FlexLabelCollapse.Height=INT_CAPTION_HEIGHT-1;
 			
 			m_FlexLabelDropDown.Top=this.ClientRectangle.Top+INT_SUBCTRL_MARGIN;
 			// The drop down button sits at the right edge of the caption: on a 200-wide panel its

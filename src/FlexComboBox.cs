@@ -234,7 +234,6 @@ namespace CyreZo
                         INT_DROPDOWN_HMARGIN,
                         INT_DROPDOWNRECT_WIDTH + 1,
                         rcDropDown.Height - INT_DROPDOWN_HMARGIN * 2);
-                    br = null;
                     // When no second colour is set, the button is one solid colour. Otherwise a
                     // horizontal gradient is used, and its direction flips while the mouse is over
                     // the control.

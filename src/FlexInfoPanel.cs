@@ -151,8 +151,7 @@ namespace CyreZo
 				// cropped to the column width from its left edge.
 				if (w < m_intImageWidth)
 				{
-					intImageLeft = m_intImageWidth - w;
-					intImageLeft = intImageLeft/2;
+					intImageLeft = (m_intImageWidth - w)/2;
 				}
 				else
 				{

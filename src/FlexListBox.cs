@@ -171,7 +171,7 @@ namespace CyreZo
 					e.Graphics.DrawImage(fli.ItemImage, new Rectangle(e.Bounds.X,e.Bounds.Y,m_intImgWidth,e.Bounds.Height), 
 						new Rectangle(0,0,fli.ItemImage.Width,fli.ItemImage.Height), GraphicsUnit.Pixel);
 				using (StringFormat sf = new StringFormat(StringFormatFlags.FitBlackBox))
-					e.Graphics.DrawString(fli.ToString(),e.Font,Brushes.Black,(RectangleF)rect,sf);
+					e.Graphics.DrawString(fli.ToString(),e.Font,Brushes.Black,rect,sf);
 			}
 		}
 

@@ -608,7 +608,6 @@ namespace CyreZo
                 //use character range to measure the Bounding Size
                 strfmtText.SetMeasurableCharacterRanges(arrCharRanges);
 
-                arrReg = new Region[1];
                 arrReg = grphObject.MeasureCharacterRanges(strText, fntObject, recBoundSize, strfmtText);
                 // Rounded to whole pixels, so the result may be half a pixel off either way.
                 recGetBound = System.Drawing.Rectangle.Round(arrReg[0].GetBounds(grphObject));

@@ -75,8 +75,8 @@ namespace CyreZo
 			// 100 with text 40 wide gives x = 30.
 			txtSize.Width = (Width - txtSize.Width)/2;
 			txtSize.Height = (Height - txtSize.Height)/2;
-			txtRect = new System.Drawing.RectangleF(txtSize.Width,txtSize.Height,(float)Width - (float)txtSize.Width,
-				(float)Height - (float)txtSize.Height);
+			txtRect = new System.Drawing.RectangleF(txtSize.Width,txtSize.Height,Width - txtSize.Width,
+				Height - txtSize.Height);
 			if (Enabled == true)
 				txtBrush = new System.Drawing.SolidBrush(ForeColor);
 			else

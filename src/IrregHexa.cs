@@ -195,8 +195,7 @@ namespace CyreZo {
 			Pen penBorder, penBarWidth;
 			Brush brushFill, brushFillBar;
 			int i, intBaseline, intExtraWidth, intBar;
-			int intFooterAllocate = INT_FOOTER_HEIGHT;
-			int intCaptionHeight = INT_FOOTER_HEIGHT;
+			int intCaptionHeight;
 			int intV, intH;
 			SizeF sizCaption;
 			int intLeaveFront, intLeaveBack;
@@ -218,7 +217,7 @@ namespace CyreZo {
 			penBorder = new Pen(m_clrBorder, 1);
 			penBarWidth = new Pen(m_clrBar, m_intBarWidth);
 			brushFill = new SolidBrush(m_clrFill);
-			gpthHexagon = FuncLib.getIrregHexagonPath(rctTmp, INT_RADIUS, intFooterAllocate - 2);
+			gpthHexagon = FuncLib.getIrregHexagonPath(rctTmp, INT_RADIUS, INT_FOOTER_HEIGHT - 2);
 			g.DrawPath(penBorder, gpthHexagon);
 
 			sizCaption = g.MeasureString(m_strCaption, Font);

@@ -254,11 +254,8 @@ namespace CyreZo
 		private void setFormRegion()
 		{
 			Graphics gph = this.CreateGraphics();
-			Pen			penBorder;
 			Rectangle	rctForm;
 			Rectangle	rctInner;
-			Region		rgn = null;	// the region to be drawn
-			Brush		br = null;	// the brush to be used to draw the region
 
 			// When collapsed, the outline uses MinimizedHeight instead of the form height.
 			if (!m_blnMin)
@@ -422,7 +419,7 @@ namespace CyreZo
 				// The bottom image is stretched 25 px taller than its source and placed so that it
 				// ends at the form's bottom edge. With a form 300 high and an image 50 high, it is
 				// drawn at Y = 225 with a height of 75.
-				Rectangle rctBottom = new Rectangle(0, System.Convert.ToInt32(this.Bounds.Height) - (m_imgBottom.Height + 25), 
+				Rectangle rctBottom = new Rectangle(0, this.Bounds.Height - (m_imgBottom.Height + 25), 
 					m_imgBottom.Width, (m_imgBottom.Height + 25));
 				g.DrawImage(m_imgBottom, rctBottom, 0, 0, m_imgBottom.Width, m_imgBottom.Height, GraphicsUnit.Pixel);
 			}
@@ -1011,8 +1008,7 @@ namespace CyreZo
 			}
 			// If the saved name is not an installed font, GDI+ substitutes a font instead of
 			// failing.
-			Font rsltFont = new Font(m_strName, m_fltSize, enFStyle);
-			return rsltFont;
+			return new Font(m_strName, m_fltSize, enFStyle);
 		}
 	}
 }

@@ -234,8 +234,6 @@ namespace CyreZo
 				m_skinInstance = new SkinResources(strSkinSource);
 				m_blnInstance = true;
 			}
-			else
-			{}
 		}
 
 		/// <summary>

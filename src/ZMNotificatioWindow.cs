@@ -304,9 +304,8 @@ namespace CyreZo
 				// The destination is 6 pixels larger each way than the source, so the image is
 				// stretched slightly.
 				System.Drawing.Rectangle rFrom = new Rectangle(0,0,NotificationImage.Width + 6 , NotificationImage.Height + 6);
-				GraphicsUnit gru = GraphicsUnit.Pixel;
 				e.Graphics.DrawImage (NotificationImage , rFrom, new Rectangle(0,0,NotificationImage.Width 
-									  ,NotificationImage.Height) , gru);
+									  ,NotificationImage.Height) , GraphicsUnit.Pixel);
 				this.HasDrawn =true;
 
 				Font fntEach ;
@@ -344,10 +343,9 @@ namespace CyreZo
 				rgnImage.Dispose ();
 			else
 				this.Region = rgnImage;
-			GraphicsUnit gru = GraphicsUnit.Pixel;
 			e.Graphics.CompositingQuality = CompositingQuality.HighQuality;
 			e.Graphics.DrawImage (NotificationImage , rFrom,2,2,NotificationImage.Width 
-				,NotificationImage.Height  , gru);
+				,NotificationImage.Height  , GraphicsUnit.Pixel);
 			
 			this.HasDrawn =true;
 

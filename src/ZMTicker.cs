@@ -571,8 +571,8 @@ namespace CyreZo
 			this.imgInfoButton.Width = this.imgInfoButton.Height = 24 ;
 			// Placed at the client width minus the title width, so its left edge moves in as the
 			// title grows.
-			this.imgInfoButton.Left = (int)(base.ClientRectangle.Width - (int)this.m_fltTitleWidth) ;
-			this.imgInfoButton.Top = (int)(base.ClientRectangle.Y + 5);
+			this.imgInfoButton.Left = base.ClientRectangle.Width - (int)this.m_fltTitleWidth ;
+			this.imgInfoButton.Top = base.ClientRectangle.Y + 5;
 		}
 
 
