@@ -276,9 +276,9 @@ namespace CyreZo
 			else if (m_enBordStyle == BorderStyle.FixedSingle)
 				ControlPaint.DrawBorder( e.Graphics, base.ClientRectangle, this.ForeColor , ButtonBorderStyle.Solid );
 			// Draw the caption if needed 
-			int intCount,HeightRect,intTemp, intTemp1;
+			int intCount,HeightRect, intBoxBottom;
 			HeightRect = ClientRectangle.Height;
-			Brush manBrush,drawBrush;
+			Brush boxBrush,drawBrush;
 			float fltHeight;
 			RectangleF rtF;
 			StringFormat format;
@@ -351,28 +351,26 @@ namespace CyreZo
 				drawBrush.Dispose ();
 			}
 			// Draw the background of the graph and border
-			manBrush = new SolidBrush (m_clrBack );
+			boxBrush = new SolidBrush (m_clrBack );
 			// The box column sits against the right edge and is BoxWidth wide.
-			e.Graphics.FillRectangle (manBrush, this.ClientRectangle.Width - (INT_BOX_HMARGIN * 2 + m_intBoxWidth)
+			e.Graphics.FillRectangle (boxBrush, this.ClientRectangle.Width - (INT_BOX_HMARGIN * 2 + m_intBoxWidth)
 				, INT_BOX_HMARGIN, m_intBoxWidth, HeightRect - INT_BOX_HMARGIN);
-			manBrush.Dispose ();
+			boxBrush.Dispose ();
 
 			// Draw the rectangles
 			if (m_intCur > 0 ) 
 			{
-				intCount = 0;
 				// Boxes fill from the bottom up. Each step moves up by BoxHeight plus Margin.
-				intTemp1 = HeightRect - INT_BOX_VMARGIN ;
-				manBrush = new SolidBrush (m_clrFill);
-				intTemp = this.ClientRectangle.Width - (INT_BOX_HMARGIN * 2);
+				intBoxBottom = HeightRect - INT_BOX_VMARGIN ;
+				boxBrush = new SolidBrush (m_clrFill);
 				for (intCount = 0; intCount < m_intCur; intCount ++)
 				{
-					e.Graphics.FillRectangle (manBrush,this.ClientRectangle.Width - (INT_BOX_HMARGIN * 2 + m_intBoxWidth) + INT_BOX_HMARGIN
-						,intTemp1-m_intHeight,
+					e.Graphics.FillRectangle (boxBrush,this.ClientRectangle.Width - (INT_BOX_HMARGIN * 2 + m_intBoxWidth) + INT_BOX_HMARGIN
+						,intBoxBottom-m_intHeight,
 						m_intBoxWidth-INT_BOX_HMARGIN*2,m_intHeight  );
-					intTemp1 -= m_intHeight + m_intMargin;
+					intBoxBottom -= m_intHeight + m_intMargin;
 				}
-				manBrush.Dispose ();
+				boxBrush.Dispose ();
 			}
 
 		}
