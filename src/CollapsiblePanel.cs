@@ -288,7 +288,6 @@ namespace CyreZo
 			
 			Rectangle rectClient=this.ClientRectangle;
 			GraphicsPath gpthOld=m_gpthCtrl;
-			Region rgnOld=this.Region;
 
 			// Any shape value outside these four leaves m_gpthCtrl holding the previous path, so
 			// the region keeps its last outline.
@@ -306,12 +305,7 @@ namespace CyreZo
 
 			// The region clips both painting and mouse hits to the shape, so corners outside a
 			// rounded path neither draw nor take clicks.
-			this.Region=new Region(m_gpthCtrl);
-			// The outline and region they replace are released.
-			if(gpthOld!=null && gpthOld!=m_gpthCtrl)
-				gpthOld.Dispose();
-			if(rgnOld!=null)
-				rgnOld.Dispose();
+			FuncLib.replaceRegion(this,m_gpthCtrl,gpthOld);
 
 			Pen pen=new Pen(m_clrBorder,FLT_PENWIDTH);
 			g.DrawPath(pen,m_gpthCtrl);

@@ -95,7 +95,6 @@ namespace CyreZo
 			// height.
 			Rectangle rectRegion = new Rectangle(ClientRectangle.Left,ClientRectangle.Top,this.Width - 1,this.Height);
 			GraphicsPath gpthOld = m_gpthControl;
-			Region rgnOld = this.Region;
 			
 			if (m_enShape == FlexInfoPanelShape.Rect)
 			{
@@ -126,12 +125,7 @@ namespace CyreZo
 			{
 				m_gpthControl = FuncLib.getRoundRectPath(rectRegion,INT_ROUND_RADIUS);
 			}
-			this.Region = new Region(m_gpthControl);
-			// The outline and region they replace are released.
-			if (gpthOld != null)
-				gpthOld.Dispose();
-			if (rgnOld != null)
-				rgnOld.Dispose();
+			FuncLib.replaceRegion(this,m_gpthControl,gpthOld);
 		}
 		#endregion
 

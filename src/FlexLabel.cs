@@ -68,7 +68,6 @@ namespace CyreZo
 			// the control edge.
 			Rectangle rectRegion = new Rectangle(ClientRectangle.Left+1,ClientRectangle.Top+1,this.Width-2,this.Height-2);
 			GraphicsPath gpthOld = this.m_gpthControl;
-			Region rgnOld = this.Region;
 			
 			if(this.m_enShape == FlexLabelShape.Rectangle)
 			{
@@ -87,12 +86,7 @@ namespace CyreZo
 			{
 				this.m_gpthControl = FuncLib.getTopRoundRectPath(rectRegion ,m_intRadius );
 			}
-			this.Region = new Region(this.m_gpthControl);
-			// The outline and region they replace are released.
-			if (gpthOld != null && gpthOld != this.m_gpthControl)
-				gpthOld.Dispose();
-			if (rgnOld != null)
-				rgnOld.Dispose();
+			FuncLib.replaceRegion(this,this.m_gpthControl,gpthOld);
 		}
 		#endregion
 		#region Component Designer generated code

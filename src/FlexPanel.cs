@@ -52,7 +52,6 @@ namespace CyreZo
             //width is one pixel less to prevent the border line from being drawn outside the clientarea
             Rectangle rctSource = new Rectangle(ClientRectangle.Left, ClientRectangle.Top, Width - 1, Height);
             GraphicsPath gpthOld = m_gpthControl;
-            Region rgnOld = Region;
             // A shape value outside the four cases leaves the previous path in place, and the
             // Region is rebuilt from that older path.
             switch (m_enShape)
@@ -77,12 +76,7 @@ namespace CyreZo
             }
             // Region keeps its own copy of the path data, so the path can still be stroked in
             // OnPaint after this.
-            Region = new Region(m_gpthControl);
-            // The outline and region they replace are released.
-            if (gpthOld != null && gpthOld != m_gpthControl)
-                gpthOld.Dispose();
-            if (rgnOld != null)
-                rgnOld.Dispose();
+            FuncLib.replaceRegion(this, m_gpthControl, gpthOld);
         }
 
         #endregion
@@ -573,6 +567,20 @@ namespace CyreZo
 
             gpthSource.CloseFigure();
             return gpthSource;
+        }
+
+        /// <summary>
+        /// Clips the control to the path, then releases the region it replaces and the path it was
+        /// built from, unless that path is the one still in use.
+        /// </summary>
+        public static void replaceRegion(Control ctrlTarget, GraphicsPath gpthNew, GraphicsPath gpthOld)
+        {
+            Region rgnOld = ctrlTarget.Region;
+            ctrlTarget.Region = new Region(gpthNew);
+            if (gpthOld != null && gpthOld != gpthNew)
+                gpthOld.Dispose();
+            if (rgnOld != null)
+                rgnOld.Dispose();
         }
 
         /// <summary>
